@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using CalbeVik.Format;
 using System.Windows.Forms;
 using System.Collections;
 

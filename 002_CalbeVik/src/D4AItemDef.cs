@@ -221,7 +221,7 @@ namespace CalbeVik
 			List<String> versions = new List<String>();
 			// The folder is resolved from the executable's location, not the working directory.
 			String exePath = Path.GetDirectoryName(Application.ExecutablePath);
-			String defFolder = String.Format("{0}\\{1}", exePath, _sItemDefFolder);
+			String defFolder = Path.Combine(exePath, _sItemDefFolder);
 			String[] versionFiles = Directory.GetFiles(defFolder);
 			foreach (String file in versionFiles)
 			{
@@ -263,7 +263,7 @@ namespace CalbeVik
 			m_common = new Common();
 			String exePath = Path.GetDirectoryName(Application.ExecutablePath);
 			// The suffix letter is added in LoadItemDefFile.
-			String loadFile = exePath + String.Format("\\{0}\\{1}{2}", _sItemDefFolder, _sItemDefPrefix, Version);
+			String loadFile = Path.Combine(exePath, _sItemDefFolder, _sItemDefPrefix + Version);
 			this.DefVersion = Version;
 			LoadItemDefFile(loadFile);
 			m_groupCatalog = MakeGroupCatalog();
