@@ -47,9 +47,8 @@ namespace CalbeVik
                     string val = readContents.Substring(i + 1); 
 					
 					// Restore the real values
-					val = (new System.Text.RegularExpressions.Regex(@"\\n")).Replace(val, "\n");
-					val = (new System.Text.RegularExpressions.Regex(@"\\r")).Replace(val, "\r");
-					val = (new System.Text.RegularExpressions.Regex(@"\\(.)")).Replace(val, "$1");
+					// One pass, so an escaped backslash before n or r stays a backslash.
+					val = (new System.Text.RegularExpressions.Regex(@"\\(.)")).Replace(val, m => m.Groups[1].Value == "n" ? "\n" : m.Groups[1].Value == "r" ? "\r" : m.Groups[1].Value);
 					
 					switch (key) {
                         case "sales order":

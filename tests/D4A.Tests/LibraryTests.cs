@@ -39,7 +39,7 @@ public class LibraryTests
 		D4AItemEnvironment env = D4AItemDef.GetItemDef(116).NewDefaultPersistentEnvironment();
 		env.GetItem("eVsAIN2ChTankSel").SetStringValue(0, "TANK B");
 		env.GetItem("eVdTANK1Diameter").SetStringValue(0, "-12.5");
-		env.Company = "A\\B\nC";
+		env.Company = "A\\B\nC:\\new";
 		env.JobName = "job: 7";
 		GlobalVariables.NumberOfTanks = 2;
 		GlobalVariables.Units = false;
