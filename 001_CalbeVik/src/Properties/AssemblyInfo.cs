@@ -1,0 +1,4 @@
+// GenerateAssemblyInfo is off in the project, so its InternalsVisibleTo item is not emitted; the attribute is given here.
+using System.Runtime.CompilerServices;
+
+[assembly: InternalsVisibleTo("D4A.Tests")]
