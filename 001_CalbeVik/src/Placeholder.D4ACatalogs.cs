@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 namespace CalbeVik {
   static class D4ACatalogs {
+    internal static D4AItemSource CurrentSource;
     public static List<D4AItem> DeliveryAmOneTank = new List<D4AItem>(), DeliveryHMOneTank = new List<D4AItem>(), DeliveryMDOneTank = new List<D4AItem>(),
       DeliveryAmTwoTank1 = new List<D4AItem>(), DeliveryHMTwoTank1 = new List<D4AItem>(), DeliveryMDTwoTank1 = new List<D4AItem>(),
       DeliveryAmTwoTank2 = new List<D4AItem>(), DeliveryHMTwoTank2 = new List<D4AItem>(), DeliveryMDTwoTank2 = new List<D4AItem>(),
