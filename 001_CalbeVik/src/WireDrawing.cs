@@ -338,30 +338,14 @@ namespace CalbeVik
 
                 #region Create MetaFile and Graphics
 
-                // Receives the whole page as recorded drawing commands; it is later rasterised
-                // into the saved bitmap.
-                Metafile mf; // Metafile class
-
-                using (MemoryStream stream = new MemoryStream())
-                {
-                    // A graphics object for a null window handle supplies the device context that
-                    // the new metafile uses as its reference device. The DC is released as soon as
-                    // the metafile exists, before any drawing starts.
-                    using (Graphics things = Graphics.FromHwndInternal(IntPtr.Zero))  // Graphic surface of a window handle
-                    {
-                        IntPtr hDC = things.GetHdc();
-                        // The frame is 2550 × 3300 pixels, taken from imageSize, and only EMF+
-                        // records are written.
-                        mf = new Metafile(stream, hDC, new Rectangle(Point.Empty, imageSize.Size), MetafileFrameUnit.Pixel, EmfType.EmfPlusOnly);
-                        things.ReleaseHdc();
-                    }
-                }
+                // Receives the whole page. A bitmap of the frame size is drawn on directly, since
+                // libgdiplus (Mono) records nothing into a Metafile and cannot save one.
+                Bitmap mf = new Bitmap(imageSize.Width, imageSize.Height);
 
                 Size size = new Size(1, 1);
                 Graphics graphic;
-                // Graphics.FromImage on a metafile records each draw call into mf. Recording is
-                // closed when this object is disposed at the end of the using block below, which
-                // is why mf.Save only comes after that block.
+                // Graphics.FromImage draws each call into mf; the graphics is disposed at the end
+                // of the using block below, which is why mf.Save only comes after that block.
                 graphic = Graphics.FromImage(mf); // Paint images
 
                 #endregion
