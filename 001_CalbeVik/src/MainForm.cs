@@ -411,6 +411,7 @@ namespace CalbeVik
 					this.ToolStripMenuItemSaveAs.Enabled = true;
 					this.ToolStripMenuItemWriteD4A.Enabled = true;
 					this.ToolStripMenuItemWireSchematic.Enabled = true;
+					this.button1.Enabled = true;
 					this.ToolStripMenuItemConvertVersion.Enabled = true;
 					this.ToolStripMenuItemSetSerialNumber.Enabled = false;	// Only do this when we actually read D4A
 	 				this.ToolStripMenuItemSetupWizard.Enabled = true;
