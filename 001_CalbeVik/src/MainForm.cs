@@ -2189,7 +2189,8 @@ namespace CalbeVik
 				ushort i;
                 //number of incremental divisions
 				double number = t.FDs / t.DIs;
-                if (number > 50)
+                // 50 steps already need 51 points, one more than the 50 volume items hold.
+                if (Math.Round(number) >= 50)
                 {
                     MessageBox.Show("The depth interval you have entered would require greater than 50 volume points on the chart. \nPlease alter your interval so that no more than 50 volume points are required", "Invalid stick chart data", MessageBoxButtons.OK);
                     return 0;
