@@ -2169,7 +2169,7 @@ namespace CalbeVik
 
 		/// <summary>
 		/// When t.flag is 0, fills StCh with depths from 0 in steps of DIs up to numParams steps:
-		/// FDs 96 and DIs 4 give 24 steps and the 25 depths 0, 4, ..., 96. A ratio above 50 is
+		/// FDs 96 and DIs 4 give 24 steps and the 25 depths 0, 4, ..., 96. A ratio that rounds to 50 or more is
 		/// refused with a message and returns 0. For any other flag the chart is only cleared, and
 		/// both paths return 1.
 		/// </summary>
