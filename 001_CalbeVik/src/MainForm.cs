@@ -411,6 +411,7 @@ namespace CalbeVik
 					this.ToolStripMenuItemSaveAs.Enabled = true;
 					this.ToolStripMenuItemWriteD4A.Enabled = true;
 					this.ToolStripMenuItemWireSchematic.Enabled = true;
+					this.button1.Enabled = true;
 					this.ToolStripMenuItemConvertVersion.Enabled = true;
 					this.ToolStripMenuItemSetSerialNumber.Enabled = false;	// Only do this when we actually read D4A
 	 				this.ToolStripMenuItemSetupWizard.Enabled = true;
@@ -2168,7 +2169,7 @@ namespace CalbeVik
 
 		/// <summary>
 		/// When t.flag is 0, fills StCh with depths from 0 in steps of DIs up to numParams steps:
-		/// FDs 96 and DIs 4 give 24 steps and the 25 depths 0, 4, ..., 96. A ratio above 50 is
+		/// FDs 96 and DIs 4 give 24 steps and the 25 depths 0, 4, ..., 96. A ratio that rounds to 50 or more is
 		/// refused with a message and returns 0. For any other flag the chart is only cleared, and
 		/// both paths return 1.
 		/// </summary>
@@ -2188,7 +2189,8 @@ namespace CalbeVik
 				ushort i;
                 //number of incremental divisions
 				double number = t.FDs / t.DIs;
-                if (number > 50)
+                // 50 steps already need 51 points, one more than the 50 volume items hold.
+                if (Math.Round(number) >= 50)
                 {
                     MessageBox.Show("The depth interval you have entered would require greater than 50 volume points on the chart. \nPlease alter your interval so that no more than 50 volume points are required", "Invalid stick chart data", MessageBoxButtons.OK);
                     return 0;
