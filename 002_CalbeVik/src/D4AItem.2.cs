@@ -515,8 +515,8 @@ namespace CalbeVik
 
         /// <summary>
         /// This is the reverse of multPreWriteHandling: the shown value is the stored value times
-        /// 10, so 25 is shown as "250". If the text already holds a decimal point, or the product
-        /// does not fit in a short, the conversion throws and the text is shown unchanged.
+        /// 10, so 25 is shown as "250", and 3596 as "35960". If the text already holds a decimal
+        /// point, the conversion throws and the text is shown unchanged.
         /// </summary>
         internal static string multPreDisplayHandling(D4AItem item, string prevalue)
         {
@@ -533,7 +533,7 @@ namespace CalbeVik
                         if (item.Name == mult_dep_list[i])
                         {
                             short val = System.Convert.ToInt16(prevalue);
-                            short updated_AH = System.Convert.ToInt16(val * 10);
+                            int updated_AH = val * 10;
                             updated_value = updated_AH.ToString();
                         }
                     }

@@ -188,6 +188,7 @@ public class CatalogsTests
 			Assert.Equal("37854", file.GetItem("eVdTANK2VolumeAtFullDepth").GetStringValue(0));
 			Assert.True(GlobalVariables.Multiplier);
 			Assert.Equal("7570", ValueCell(grid, "eVsTANK1VolLowSP").Value);
+			Assert.Equal("35960", ValueCell(grid, "eVsTANK1VolHighHighSP").Value);
 			Assert.Equal("CM-LITER", file.GetItem("eVsTANKUnits").GetValueDisplayString());
 			Assert.False(GlobalVariables.Units);
 			Assert.True(file.Dirty);
@@ -196,6 +197,7 @@ public class CatalogsTests
 			Assert.Equal("96.0", file.GetItem("eVdTANK1Diameter").GetStringValue(0));
 			Assert.False(GlobalVariables.Multiplier);
 			Assert.Equal("2000", ValueCell(grid, "eVsTANK1VolLowSP").Value);
+			Assert.Equal("9500", ValueCell(grid, "eVsTANK1VolHighHighSP").Value);
 			Assert.Equal("IN-GALLON", file.GetItem("eVsTANKUnits").GetValueDisplayString());
 			Assert.True(GlobalVariables.Units);
 		}
