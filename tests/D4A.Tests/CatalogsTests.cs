@@ -251,7 +251,7 @@ public class CatalogsTests
 			Assert.Same(file.GetItem("eVsDeliveryTank1_8Tank2_1"), D4ACatalogs.DeliveryAmOneTank[7]);
 
 			Select(tree, "eScAlarm");
-			Assert.Equal(new object[] { 701, "Alarm1", "3", "4/5", "9:05", "0", "0" }, grid.Rows[0].Cells.Cast<DataGridViewCell>().Select(c => c.Value));
+			Assert.Equal(new object[] { 701, "Alarm1", "Tank A High-Volume Alarm", "4/5", "9:05", "0", "0" }, grid.Rows[0].Cells.Cast<DataGridViewCell>().Select(c => c.Value));
 
 			// Tank 2's delivery is scaled by its multiplier of 2.
 			Select(tree, "eScDelivery");
