@@ -48,6 +48,7 @@ namespace CalbeVik
 			this.ToolStripMenuItemD4A = new System.Windows.Forms.ToolStripMenuItem();
 			this.ToolStripMenuItemWriteD4A = new System.Windows.Forms.ToolStripMenuItem();
 			this.ToolStripMenuItemReadD4A = new System.Windows.Forms.ToolStripMenuItem();
+			this.ToolStripMenuItemEditD4AOnline = new System.Windows.Forms.ToolStripMenuItem();
 			this.ToolStripMenuItemTools = new System.Windows.Forms.ToolStripMenuItem();
 			this.ToolStripMenuItemSetupWizard = new System.Windows.Forms.ToolStripMenuItem();
 			this.ToolStripMenuItemHistoryViewer = new System.Windows.Forms.ToolStripMenuItem();
@@ -226,7 +227,8 @@ namespace CalbeVik
 			// 
 			this.ToolStripMenuItemD4A.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.ToolStripMenuItemWriteD4A,
-            this.ToolStripMenuItemReadD4A});
+            this.ToolStripMenuItemReadD4A,
+            this.ToolStripMenuItemEditD4AOnline});
 			this.ToolStripMenuItemD4A.Name = "ToolStripMenuItemD4A";
 			this.ToolStripMenuItemD4A.Size = new System.Drawing.Size(41, 20);
 			this.ToolStripMenuItemD4A.Text = "&D4A";
@@ -250,6 +252,13 @@ namespace CalbeVik
 			this.ToolStripMenuItemReadD4A.Text = "&Read from D4A";
 			this.ToolStripMenuItemReadD4A.ToolTipText = "Read Items from D4A";
 			this.ToolStripMenuItemReadD4A.Click += new System.EventHandler(this.ToolStripMenuItemReadD4A_Click);
+			// 
+			// ToolStripMenuItemEditD4AOnline
+			// 
+			this.ToolStripMenuItemEditD4AOnline.Name = "ToolStripMenuItemEditD4AOnline";
+			this.ToolStripMenuItemEditD4AOnline.Size = new System.Drawing.Size(195, 22);
+			this.ToolStripMenuItemEditD4AOnline.Text = "Edit D4A &Online";
+			this.ToolStripMenuItemEditD4AOnline.Click += new System.EventHandler(this.ToolStripMenuItemEditD4AOnline_Click);
 			// 
 			// ToolStripMenuItemTools
 			// 
@@ -603,6 +612,7 @@ namespace CalbeVik
 		private System.Windows.Forms.ToolStripMenuItem ToolStripMenuItemD4A;
 		private System.Windows.Forms.ToolStripMenuItem ToolStripMenuItemWriteD4A;
 		private System.Windows.Forms.ToolStripMenuItem ToolStripMenuItemReadD4A;
+		private System.Windows.Forms.ToolStripMenuItem ToolStripMenuItemEditD4AOnline;
 		private System.Windows.Forms.ToolStripMenuItem ToolStripMenuItemCommissioning;
 		private System.Windows.Forms.OpenFileDialog openFileDialog1;
 		private System.Windows.Forms.SaveFileDialog saveFileDialog1;
