@@ -4,6 +4,12 @@ using Xunit;
 namespace CalbeVik.Tests
 {
     /// <summary>
+    /// The stand-in's one D4A opens once at a time, so these tests run apart from all others.
+    /// </summary>
+    [CollectionDefinition("D4A device", DisableParallelization = true)]
+    public class D4ADeviceCollection { }
+
+    /// <summary>
     /// The device dialogs against the simulated D4A of the D2XX stand-in (USB serial D4A00001).
     /// Every register costs the Modbus code 0.5 s, so the tests touch few items.
     /// </summary>
