@@ -113,6 +113,7 @@ namespace CalbeVik
                 return;
             }
             ReadThreadState state = (ReadThreadState)res.AsyncState;
+            ColorChangeTimer.Enabled = false;
             // The connection is closed before EndInvoke, so it is released whether the read
             // succeeded or threw.
             state.Connection.Close();
@@ -170,9 +171,9 @@ namespace CalbeVik
             // Blocks user-initiated closing while a read runs. Resetting the private CloseReason
             // keeps the later DialogResult close from reporting the stale UserClosing reason and
             // being cancelled too.
-            if (e.CloseReason==CloseReason.UserClosing)
+            if (e.CloseReason==CloseReason.UserClosing && ColorChangeTimer.Enabled)
                 e.Cancel = true;
-            typeof(Form).GetProperty("CloseReason", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(this, CloseReason.None, null);
+            typeof(Form).GetProperty("CloseReason", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.SetValue(this, CloseReason.None, null);
         }
 
         private void ColorChangeTimer_Tick(object sender, EventArgs e)
