@@ -1,8 +1,9 @@
 /*
  * Factory dialog for the serial number of the connected D4A. On load it reads the current serial
  * number and the firmware revision and proposes a number made from the current date and time. Set
- * writes the number entered, reads it back into the current-number box and puts the new value in
- * the value cell of the serial item's row in the main window's grid. Errors are shown in the form.
+ * writes the number entered, reads it back into the current-number box and refreshes the values of
+ * the main window's grid from the device, the serial item's row among them. Errors are shown in the
+ * form.
  */
 using System;
 using System.Drawing;
@@ -52,16 +53,7 @@ namespace CalbeVik
             {
                 D4AOp.SetSerialNumber(Source, TextBoxNew.Text);
                 TextBoxCurrent.Text = D4AOp.GetSerialNumber(Source);
-                // The items built from the number read back hold the values the device now has.
-                foreach (D4AItem item in D4AOp.GetSerialNumberItems(Source, TextBoxCurrent.Text))
-                {
-                    foreach (DataGridViewRow row in Grid.Rows)
-                    {
-                        ItemTag tag = row.Tag as ItemTag;
-                        if (tag != null && tag.ItemName == item.Name)
-                            row.Cells[MainForm._nValueCol].Value = item.GetValueDisplayString();
-                    }
-                }
+                D4ACatalogs.RefreshItemValues(Source, Grid);
                 LabelStatus.Text = "Serial number written.";
             }
             catch (Exception x)

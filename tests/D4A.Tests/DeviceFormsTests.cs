@@ -66,19 +66,20 @@ namespace CalbeVik.Tests
         {
             D4AConnection conn = Connect();
             DataGridView grid = new DataGridView();
-            grid.ColumnCount = 3;
+            D4ACatalogs.SetUpItemGrid(grid, conn);
             grid.Rows.Add();
             grid.Rows[0].Tag = new ItemTag("pSerialNumber", 0);
             try
             {
                 SerialNumForm form = new SerialNumForm(conn, grid);
                 form.Show();
-                form.Controls["TextBoxNew"].Text = "1234ABCD";
+                form.Controls["TextBoxNew"].Text = "C1826683";
                 ((Button)form.Controls["ButtonSet"]).PerformClick();
-                Assert.Equal("1234ABCD", form.Controls["TextBoxCurrent"].Text);
+                Assert.Equal("C1826683", form.Controls["TextBoxCurrent"].Text);
+                Assert.Equal("Serial number written.", form.Controls["LabelStatus"].Text);
                 form.Close();
-                Assert.Equal("1234ABCD", D4AOp.GetSerialNumber(conn));
-                Assert.Equal("305441741", grid.Rows[0].Cells[MainForm._nValueCol].Value);
+                Assert.Equal("C1826683", D4AOp.GetSerialNumber(conn));
+                Assert.Equal("3246548611", grid.Rows[0].Cells[MainForm._nValueCol].Value);
             }
             finally
             {
