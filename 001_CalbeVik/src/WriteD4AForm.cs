@@ -67,7 +67,7 @@ namespace CalbeVik
             }
         }
 
-        internal void StartWrite(D4AConnection conn)
+        private void StartWrite(D4AConnection conn)
         {
             D4AEnvironmentWriter writer = new D4AEnvironmentWriter();
             writer.Environment = Environment;
