@@ -719,7 +719,7 @@ namespace CalbeVik
         private class ValueThunk : ICloneable
         {
             public bool Negative;
-            public int LeftOfDec;
+            public long LeftOfDec;
             public int RightOfDec;
             public sbyte DecPos;
             public object Clone() { return this.MemberwiseClone(); }
@@ -791,7 +791,7 @@ namespace CalbeVik
 
         /// <summary>
         /// Unlike the 16-bit version, there is no enum fallback here. Empty text throws from
-        /// val[0], and text that is not numeric throws from int.Parse.
+        /// val[0], and text that is not numeric throws from long.Parse (the whole UINT32 range fits).
         /// </summary>
         public override void SetStringValue(int idx, string val)
         {
@@ -812,7 +812,7 @@ namespace CalbeVik
             if (parsez[0] == string.Empty)
                 thunk.LeftOfDec = 0;
             else
-                thunk.LeftOfDec = int.Parse(parsez[0]);
+                thunk.LeftOfDec = long.Parse(parsez[0]);
 
 
 

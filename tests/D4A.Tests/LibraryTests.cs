@@ -39,6 +39,7 @@ public class LibraryTests
 		D4AItemEnvironment env = D4AItemDef.GetItemDef(116).NewDefaultPersistentEnvironment();
 		env.GetItem("eVsAIN2ChTankSel").SetStringValue(0, "TANK B");
 		env.GetItem("eVdTANK1Diameter").SetStringValue(0, "-12.5");
+		((D4AItemUINT32)env.GetItem("pSerialNumber")).SetRawValue(0, 3246548755u);
 		env.Company = "A\\B\nC:\\new";
 		env.JobName = "job: 7";
 		GlobalVariables.NumberOfTanks = 2;
