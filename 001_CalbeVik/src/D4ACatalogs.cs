@@ -105,7 +105,9 @@ namespace CalbeVik
 			if (local)
 			{
 				ShowItem(row, item, MainForm._nValueCol);
-				row.Cells[MainForm._nValueCol].ReadOnly = item.NoWrite || item.IsArray;
+				// NoWrite values the D4A holds are shown, not edited; a NoWrite item with no register
+				// (the fill alarm model) lives only in the file and stays editable.
+				row.Cells[MainForm._nValueCol].ReadOnly = (item.NoWrite && item.MBAddress > 0) || item.IsArray;
 			}
 			else
 				row.ReadOnly = true;

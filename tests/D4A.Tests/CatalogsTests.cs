@@ -124,6 +124,13 @@ public class CatalogsTests
 				ValueCell(grid, "eVdTANK1Diameter").Value = "100.55";
 				Assert.Equal("100.6", file.GetItem("eVdTANK1Diameter").GetStringValue(0));
 				Assert.Equal("100.6", ValueCell(grid, "eVdTANK1Diameter").Value);
+
+				// The fill alarm model is NoWrite but only the file holds it, so it is edited like any value.
+				Select(Get<TreeView>(form, "treeViewGroups"), "eScFillAlarm");
+				ValueCell(grid, "eVsFillAlrmEnum").Value = "FTA-DN";
+				Assert.Equal("FTA-DN", file.GetItem("eVsFillAlrmEnum").GetStringValue(0));
+				Select(Get<TreeView>(form, "treeViewGroups"), "eScGeneral");
+				Assert.True(ValueCell(grid, "eVvdCodeVersion").ReadOnly);
 			}
 		}
 		finally
