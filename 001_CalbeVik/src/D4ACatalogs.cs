@@ -190,7 +190,9 @@ namespace CalbeVik
 			}
 			ShowItem(row, item, e.ColumnIndex);
 
-			// The unit flag follows eVsTANKUnits, as when a file is loaded.
+			// The tank count and the unit flag follow their items, as when a file is loaded.
+			if (item.Name == "eVsNumberOfTanks")
+				GlobalVariables.NumberOfTanks = Convert.ToInt32(item.GetValueDisplayString());
 			if (item.Name == "eVsTANKUnits")
 			{
 				GlobalVariables.Units = item.GetValueDisplayString() == "IN-GALLON";

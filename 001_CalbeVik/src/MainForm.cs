@@ -396,6 +396,8 @@ namespace CalbeVik
 					GlobalVariables.Units = true;
 				}
 				else GlobalVariables.Units = false;
+				// The tank count follows eVsNumberOfTanks in the same way.
+				GlobalVariables.NumberOfTanks = Convert.ToInt32(this.File.GetItem("eVsNumberOfTanks").GetValueDisplayString());
 				// Selecting the first node inside LoadGroupTree raises AfterSelect, which calls
 				// RebuildItemList, so the grid is filled during this call.
 				LoadGroupTree();

@@ -141,6 +141,24 @@ public class CatalogsTests
 	}
 
 	[Fact]
+	public void NumberOfTanksEditedInTheGridIsTheSavedHeader()
+	{
+		GlobalVariables.NumberOfTanks = 0;
+		using (MainForm form = new MainForm(null, false))
+		{
+			// As File > New 1.16 does.
+			typeof(MainForm).GetProperty("File", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, D4AItemDef.GetItemDef(116).NewDefaultPersistentEnvironment(), null);
+			Select(Get<TreeView>(form, "treeViewGroups"), "eScGeneral");
+			ValueCell(Get<DataGridView>(form, "ItemsGridView"), "eVsNumberOfTanks").Value = "2";
+			string path = Path.GetTempFileName();
+			D4ACsv.WriteCsv(path, (D4AItemEnvironment)Source(form));
+			string[] lines = File.ReadAllLines(path);
+			File.Delete(path);
+			Assert.Contains("#numoftanks:2", lines);
+		}
+	}
+
+	[Fact]
 	public void ValueOutOfLimitsIsRefusedAndReverted()
 	{
 		using (MainForm form = Open())
