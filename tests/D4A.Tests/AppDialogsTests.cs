@@ -18,7 +18,7 @@ public class AppDialogsTests
 	const string RecentFilesKey = @"SOFTWARE\WelneRio\BMU Edit\Recent Files";
 
 	// Runs action and closes every modal dialog it opens (after onDialog has seen it); returns those dialogs.
-	static List<Form> CloseDialogs(Action action, Action<Form> onDialog = null)
+	internal static List<Form> CloseDialogs(Action action, Action<Form> onDialog = null)
 	{
 		List<Form> dialogs = new List<Form>();
 		using (Timer timer = new Timer())

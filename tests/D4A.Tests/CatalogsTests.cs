@@ -55,27 +55,6 @@ public class CatalogsTests
 		return grid.Rows.Cast<DataGridViewRow>().Single(r => ((ItemTag)r.Tag).ItemName == item).Cells[MainForm._nValueCol];
 	}
 
-	// Runs action and closes the modal dialogs it opens; returns them.
-	static List<Form> CloseDialogs(Action action)
-	{
-		List<Form> dialogs = new List<Form>();
-		using (Timer timer = new Timer())
-		{
-			timer.Interval = 50;
-			timer.Tick += delegate
-			{
-				foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-				{
-					dialogs.Add(f);
-					f.Close();
-				}
-			};
-			timer.Start();
-			action();
-		}
-		return dialogs;
-	}
-
 	[Fact]
 	public void GroupTreeSearchAndJumpToGroup()
 	{
@@ -166,7 +145,7 @@ public class CatalogsTests
 			DataGridView grid = Get<DataGridView>(form, "ItemsGridView");
 			Select(Get<TreeView>(form, "treeViewGroups"), "eScTANK1Configure");
 			D4AItemSource file = Source(form);
-			Assert.Single(CloseDialogs(() => ValueCell(grid, "eVsTANK1NumTanksInParallel").Value = "20"));
+			Assert.Single(AppDialogsTests.CloseDialogs(() => ValueCell(grid, "eVsTANK1NumTanksInParallel").Value = "20"));
 			Assert.Equal("1", file.GetItem("eVsTANK1NumTanksInParallel").GetStringValue(0));
 			Assert.Equal("1", ValueCell(grid, "eVsTANK1NumTanksInParallel").Value);
 			Assert.False(file.Dirty);
@@ -208,7 +187,7 @@ public class CatalogsTests
 			D4AItemSource file = Source(form);
 
 			// 10000 gallons are 37854 litres, which turns the multiplier on: the set points are written under it.
-			Assert.Empty(CloseDialogs(() => D4ACatalogs.ConvertUnits(grid)));
+			Assert.Empty(AppDialogsTests.CloseDialogs(() => D4ACatalogs.ConvertUnits(grid)));
 			Assert.Equal("243.8", file.GetItem("eVdTANK1Diameter").GetStringValue(0));
 			Assert.Equal("37854", file.GetItem("eVdTANK2VolumeAtFullDepth").GetStringValue(0));
 			Assert.True(GlobalVariables.Multiplier);
@@ -218,7 +197,7 @@ public class CatalogsTests
 			Assert.False(GlobalVariables.Units);
 			Assert.True(file.Dirty);
 
-			Assert.Empty(CloseDialogs(() => D4ACatalogs.ConvertUnits(grid)));
+			Assert.Empty(AppDialogsTests.CloseDialogs(() => D4ACatalogs.ConvertUnits(grid)));
 			Assert.Equal("96.0", file.GetItem("eVdTANK1Diameter").GetStringValue(0));
 			Assert.False(GlobalVariables.Multiplier);
 			Assert.Equal("2000", ValueCell(grid, "eVsTANK1VolLowSP").Value);
