@@ -2237,10 +2237,13 @@ namespace CalbeVik
 		/// <param name="filename">FilePath to the MRU that was clicked.</param>
 		private void OnMruFile(int number, String filename)
 		{
+			// Like Open, it first asks before unsaved changes are dropped, and does nothing on No.
 			// Opens with acceptImperfectFile true. A file that fails to open is removed from the
 			// recent list and FileName is cleared; one that opens moves to the top and becomes the
 			// current source, with File set before FileName. The list is saved to the registry
 			// either way.
+			if (!ConfirmFileClose())
+				return;
 			OpenedFile otherFile = new OpenedFile();
 			otherFile.File = OpenAndCheckFile(filename, true);
 			if (otherFile.File == null)

@@ -108,9 +108,23 @@ public class AppDialogsTests
 			}
 			using (MainForm form = new MainForm(null, false))
 				Assert.Equal(new[] { "&1  " + kept }, RecentFiles(form, dir).Select(i => i.Text));
+
+			// Picking a recent file asks first when the open file has unsaved changes; No keeps them.
+			Directory.CreateDirectory(dir);
+			D4ACsv.WriteCsv(kept, D4AItemDef.GetItemDef(116).NewDefaultPersistentEnvironment());
+			using (MainForm form = new MainForm(kept, false))
+			{
+				D4AItemSource open = CatalogsTests.Source(form);
+				open.Dirty = true;
+				Assert.Single(CloseDialogs(RecentFiles(form, dir)[0].PerformClick));
+				Assert.Same(open, CatalogsTests.Source(form));
+				Assert.True(open.Dirty);
+			}
 		}
 		finally
 		{
+			if (Directory.Exists(dir))
+				Directory.Delete(dir, true);
 			Registry.CurrentUser.DeleteSubKeyTree(welneRioExisted ? RecentFilesKey : @"SOFTWARE\WelneRio", false);
 			if (saved != null)
 				using (RegistryKey key = Registry.CurrentUser.CreateSubKey(RecentFilesKey))

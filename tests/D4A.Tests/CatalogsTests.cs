@@ -40,7 +40,7 @@ public class CatalogsTests
 		return form;
 	}
 
-	static D4AItemSource Source(MainForm form)
+	internal static D4AItemSource Source(MainForm form)
 	{
 		return (D4AItemSource)typeof(MainForm).GetProperty("File", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form, null);
 	}
