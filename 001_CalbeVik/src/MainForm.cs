@@ -1466,7 +1466,9 @@ namespace CalbeVik
                 case PrintSectionEnum.eParameters:
                     while (PrintGroupNumber < this.GroupsPrintData.Count)
                     {
-                        if (e.MarginBounds.Bottom > PrintCursor + this.PrintFont.GetHeight(g) * (0.5 + this.GroupsPrintData[this.PrintGroupNumber].Columns.Count) + 1.5*this.PrintHeaderFont.GetHeight(g))
+                        // A group prints whole where it fits; one taller than a page prints from
+                        // the top of a page, so that page ends it and the job goes on.
+                        if (e.MarginBounds.Bottom > PrintCursor + this.PrintFont.GetHeight(g) * (0.5 + this.GroupsPrintData[this.PrintGroupNumber].Columns.Count) + 1.5*this.PrintHeaderFont.GetHeight(g) || PrintCursor == e.MarginBounds.Top)
                         {
                             // print the head
 
@@ -1593,10 +1595,10 @@ namespace CalbeVik
                         this.PrintSection = GetNextPrintSection(this.PrintSection);
                     break;
                 case PrintSectionEnum.eHistory:
-                    // History groups use the same whole-group fit test as the parameter groups.
+                    // History groups use the same fit test as the parameter groups, top of page included.
                     while (PrintHisGroupNumber < this.HisGroupsPrintData.Count)
                     {
-						if (e.MarginBounds.Bottom > PrintCursor + this.PrintFont.GetHeight(g) * (0.5 + this.HisGroupsPrintData[this.PrintHisGroupNumber].Columns.Count) + 1.5 * this.PrintHeaderFont.GetHeight(g))
+						if (e.MarginBounds.Bottom > PrintCursor + this.PrintFont.GetHeight(g) * (0.5 + this.HisGroupsPrintData[this.PrintHisGroupNumber].Columns.Count) + 1.5 * this.PrintHeaderFont.GetHeight(g) || PrintCursor == e.MarginBounds.Top)
                         {
 
 							string groupName = String.Join(" > ", this.HisGroupsPrintData[PrintHisGroupNumber].HeaderPath.ToArray());

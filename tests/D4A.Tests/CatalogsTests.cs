@@ -223,21 +223,25 @@ public class CatalogsTests
 			Assert.Equal(new[] { "Alarm1", "3" }, history[3].Columns[0]);
 			Assert.Equal("1029", history[3].Columns[10][1]);
 
-			// The print handler reads both through every page of the parameter and history sections.
+			// The print handler reads both through every page of the parameter and history sections; on a page
+			// 300 high the 42- and 50-row history groups do not fit whole, and the job still ends.
 			typeof(MainForm).GetField("PrintWireSchem", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, false);
 			MethodInfo printPage = typeof(MainForm).GetMethod("D4APrintDocument_PrintPage", BindingFlags.NonPublic | BindingFlags.Instance);
-			bool more = true;
-			for (int page = 0; page < 20 && more; page++)
+			foreach (int height in new[] { 900, 300 })
 			{
-				using (Bitmap bitmap = new Bitmap(850, 1100))
-				using (Graphics g = Graphics.FromImage(bitmap))
+				bool more = true;
+				for (int page = 0; page < 100 && more; page++)
 				{
-					PrintPageEventArgs e = new PrintPageEventArgs(g, new Rectangle(100, 100, 650, 900), new Rectangle(0, 0, 850, 1100), null);
-					printPage.Invoke(form, new object[] { null, e });
-					more = e.HasMorePages;
+					using (Bitmap bitmap = new Bitmap(850, 1100))
+					using (Graphics g = Graphics.FromImage(bitmap))
+					{
+						PrintPageEventArgs e = new PrintPageEventArgs(g, new Rectangle(100, 100, 650, height), new Rectangle(0, 0, 850, 1100), null);
+						printPage.Invoke(form, new object[] { null, e });
+						more = e.HasMorePages;
+					}
 				}
+				Assert.False(more);
 			}
-			Assert.False(more);
 		}
 	}
 
