@@ -652,11 +652,12 @@ namespace CalbeVik
 		private void ToolStripMenuItemOpen_Click(object sender, EventArgs e)
 		{
 			// File is assigned before FileName so the status label is built from the new source.
-			// The path is added to the recent list and saved to the registry at once.
+			// The path is added to the recent list and saved to the registry at once. A file that
+			// fails to read leaves the open document as it was.
 			if (ConfirmFileClose())
 			{
 				OpenedFile otherFile = QueryFileSelection(true);
-				if (otherFile != null)
+				if (otherFile != null && otherFile.File != null)
 				{
 					File = otherFile.File;
 					FileName = otherFile.FilePath;

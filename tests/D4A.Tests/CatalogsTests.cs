@@ -74,6 +74,21 @@ public class CatalogsTests
 			grid.Rows[2].ContextMenuStrip.Items[0].PerformClick();
 			Assert.Equal("eScTANK2Configure", tree.SelectedNode.Name);
 			Assert.Equal("Tank B Configure", grid.Rows[0].Cells[MainForm._nGrpCol].Value);
+
+			// Opening a file that fails to read leaves the open one in the tree and grid.
+			string bad = Path.GetTempFileName();
+			File.WriteAllText(bad, "not a D4A file");
+			AppDialogsTests.CloseDialogs(Get<ToolStripMenuItem>(form, "ToolStripMenuItemOpen").PerformClick, f =>
+			{
+				Button open = f.Controls.OfType<Button>().SingleOrDefault(b => b.Text == "Open");
+				if (open == null)
+					return;
+				f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = bad;
+				open.PerformClick();
+			});
+			File.Delete(bad);
+			Select(tree, "eScTANK1Configure");
+			Assert.Equal("Tank A Configure", grid.Rows[0].Cells[MainForm._nGrpCol].Value);
 		}
 	}
 
