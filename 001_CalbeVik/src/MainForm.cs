@@ -785,6 +785,14 @@ namespace CalbeVik
 					FileName = null;
 					this.toolStripStatusLabelStatus.Text = "";
 				}
+				else if (File != null && !File.Local)
+				{
+					// The connection closed above is gone, so there is no source left to edit.
+					File = null;
+					FileName = null;
+					EnablingPropStartup();
+					this.ToolStripMenuItemSetSerialNumber.Enabled = false;
+				}
 			}
 		}
 

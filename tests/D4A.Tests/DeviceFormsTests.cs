@@ -1,3 +1,4 @@
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -49,6 +50,22 @@ namespace CalbeVik.Tests
                 Assert.Equal(DialogResult.OK, select.ShowDialogIfNeeded());
             Assert.Equal(116, select.SelectedConnection.ItemDef.Version);
             select.SelectedConnection.Close();
+        }
+
+        [Fact]
+        public void CancelledReadWhileOnlineLeavesNoClosedConnection()
+        {
+            using (MainForm form = new MainForm(null, false))
+            {
+                ToolStripMenuItem online = (ToolStripMenuItem)typeof(MainForm).GetField("ToolStripMenuItemEditD4AOnline", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                ToolStripMenuItem read = (ToolStripMenuItem)typeof(MainForm).GetField("ToolStripMenuItemReadD4A", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                online.PerformClick();
+                Assert.False(CatalogsTests.Source(form).Local);
+                // The read dialog's Cancel; the "Cancelled Read" message that follows is closed too.
+                AppDialogsTests.CloseDialogs(read.PerformClick, f => { if (f is ReadD4AForm) ((Button)f.Controls["button1"]).PerformClick(); });
+                Assert.Null(CatalogsTests.Source(form));
+                Assert.False(form.Controls.Find("treeViewGroups", true)[0].Enabled);
+            }
         }
 
         [Fact]
