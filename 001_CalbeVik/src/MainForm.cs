@@ -77,8 +77,7 @@ namespace CalbeVik
 		/// </summary>
 		private string currentTankImage;
 		/// <summary>
-		/// Shared wizard reused by StartWizard; while it is null the call to ShowDialog throws, and
-		/// the catch block then builds a fresh environment and wizard.
+		/// The wizard StartWizard last built, on the environment it made current.
 		/// </summary>
 		private static SetupWizard SetWiz;
 
@@ -1189,27 +1188,18 @@ namespace CalbeVik
 		}
 
 		/// <summary>
-		/// After the unsaved-changes check and a version pick, an existing wizard is shown again
-		/// with its own environment. While SetWiz is null, or when showing it throws, the catch
-		/// creates a default environment for the chosen version, makes it the current File and
-		/// builds a new wizard on it; the chosen version therefore takes effect only on that path.
+		/// After the unsaved-changes check and a version pick, a default environment for the
+		/// chosen version becomes the current File and a new wizard is shown on it.
 		/// </summary>
 		private void StartWizard()
 		{
 			SelVersionForm versionSelect = new SelVersionForm();
 			if (ConfirmFileClose() && versionSelect.ShowDialog() == DialogResult.OK)
 			{
-				try
-				{
-					SetWiz.ShowDialog();
-				}
-				catch
-				{
-					FileName = null;
-					File = D4AItemDef.GetItemDef(versionSelect.SelectedVersion).NewDefaultPersistentEnvironment();
-					SetWiz = new SetupWizard(File);
-					SetWiz.ShowDialog();
-				}
+				FileName = null;
+				File = D4AItemDef.GetItemDef(versionSelect.SelectedVersion).NewDefaultPersistentEnvironment();
+				SetWiz = new SetupWizard(File);
+				SetWiz.ShowDialog();
 			}
 		}
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -38,6 +39,26 @@ namespace CalbeVik.Tests
                 pages.Add(wizard.Page);
             }
             Assert.Equal(expected, pages.ToArray());
+        }
+
+        [Fact]
+        public void EachStartOfTheWizardBuildsTheChosenVersion()
+        {
+            using (MainForm form = new MainForm(null, false))
+            {
+                MethodInfo start = typeof(MainForm).GetMethod("StartWizard", BindingFlags.NonPublic | BindingFlags.Instance);
+                foreach (int choice in new[] { 0, 1 })
+                    global::AppDialogsTests.CloseDialogs(() => start.Invoke(form, null), f =>
+                    {
+                        if (f is SelVersionForm)
+                        {
+                            ((ListBox)f.Controls["listBoxVersions"]).SelectedIndex = choice;
+                            f.DialogResult = DialogResult.OK;
+                        }
+                    });
+                // The second start, on 1.09, shows a new wizard on a new 1.09 file.
+                Assert.Equal(109, global::CatalogsTests.Source(form).ItemDef.Version);
+            }
         }
 
         [Fact]
