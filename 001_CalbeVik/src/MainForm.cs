@@ -1767,6 +1767,8 @@ namespace CalbeVik
 					Point ulCorner = new Point(0, 0);
 					Image imgC = new Bitmap(pg1, new Size(pg1.Width - 1700, pg1.Height - 2200));
 					g.DrawImage(imgC, ulCorner);
+					imgC.Dispose();
+					pg1.Dispose();
 					this.PrintSection = GetNextPrintSection(this.PrintSection);
 					break;
 
@@ -1783,6 +1785,8 @@ namespace CalbeVik
 					Point ulCorner2 = new Point(0, 0);
 					Image imgC2 = new Bitmap(pg12, new Size(pg12.Width - 1700, pg12.Height - 2200));
 					g.DrawImage(imgC2, ulCorner2);
+					imgC2.Dispose();
+					pg12.Dispose();
 					this.PrintSection = GetNextPrintSection(this.PrintSection);
 					break;
 
