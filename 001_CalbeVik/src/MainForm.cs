@@ -2244,16 +2244,15 @@ namespace CalbeVik
 		{
 			// Like Open, it first asks before unsaved changes are dropped, and does nothing on No.
 			// Opens with acceptImperfectFile true. A file that fails to open is removed from the
-			// recent list and FileName is cleared; one that opens moves to the top and becomes the
-			// current source, with File set before FileName. The list is saved to the registry
-			// either way.
+			// recent list and the open document keeps its path; one that opens moves to the top
+			// and becomes the current source, with File set before FileName. The list is saved to
+			// the registry either way.
 			if (!ConfirmFileClose())
 				return;
 			OpenedFile otherFile = new OpenedFile();
 			otherFile.File = OpenAndCheckFile(filename, true);
 			if (otherFile.File == null)
 			{
-				this.FileName = null;
 				mruMenu.RemoveFile(number);
 			}
 			else
