@@ -892,6 +892,12 @@ namespace CalbeVik
 			}
 			
 			e.Graphics.DrawImage(imageFile, new Rectangle(Point.Empty, this.pictureBox1.Size));
+			imageFile.Dispose();
+			imageStreamFlatHoriz.Dispose();
+			imageStreamDishHoriz.Dispose();
+			imageStreamVObround.Dispose();
+			imageStreamHObround.Dispose();
+			imageStreamLinearV.Dispose();
 
 		}
 		
