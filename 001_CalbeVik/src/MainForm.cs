@@ -1945,6 +1945,8 @@ namespace CalbeVik
 					g.DrawString("z = No suffix for flush mount, SM for surface mount, F for free standing", NotesFont, Brushes.Black, leftMargin, PrintCursor);
 					PrintCursor += notesLineHeight;
 
+					NotesFont.Dispose();
+
 					// No section follows eWireSchem3, so GetNextPrintSection returns eNone and the
 					// job ends with this page.
 					this.PrintSection = GetNextPrintSection(this.PrintSection);
