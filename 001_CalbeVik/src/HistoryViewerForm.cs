@@ -843,6 +843,7 @@ namespace CalbeVik
             {
                 WriteD4AForm frm = new WriteD4AForm((D4AItemEnvironment)File, false);
                 frm.ShowDialog();
+                frm.Dispose();
             }
 
         }
