@@ -861,6 +861,7 @@ namespace CalbeVik
             {
                 File = frm.Environment;
             }
+            frm.Dispose();
             
             LoadhisGroupTree();
             LoadhisItemView();
