@@ -71,6 +71,8 @@ namespace CalbeVik
         {
             if (HistoryTreeView.SelectedNode.Nodes.Count == 0)
             {
+                foreach (DataGridViewRow oldRow in HistoryGridView.Rows)
+                    oldRow.ContextMenuStrip.Dispose();
                 HistoryGridView.Rows.Clear();
                 HistoryGridView.Columns.Clear();
 
@@ -111,7 +113,9 @@ namespace CalbeVik
         {
             HistoryGridView.Enabled = true;
             // Rows are cleared on every call, because each Clear Row handler calls this method to
-            // show the shifted values.
+            // show the shifted values; their context menus go with them.
+            foreach (DataGridViewRow oldRow in HistoryGridView.Rows)
+                oldRow.ContextMenuStrip.Dispose();
             HistoryGridView.Rows.Clear();
 
             List<string[]> temp = new List<string[]>();
