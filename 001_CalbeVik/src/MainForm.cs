@@ -791,6 +791,7 @@ namespace CalbeVik
 					FileName = null;
 					EnablingPropStartup();
 					this.ToolStripMenuItemSetSerialNumber.Enabled = false;
+					this.button1.Enabled = false;
 				}
 			}
 		}
