@@ -91,9 +91,9 @@ namespace CalbeVik
             if (bParens) sb.Append('(');
             Left.PrettyPrintInternal(env, Info.Priority, sb);
             sb.Append(" " + Info.Symbol + " ");
-            // The right side gets the same priority as the left, so a - (b - c) prints without
-            // parentheses and reads as a different expression.
-            Right.PrettyPrintInternal(env, Info.Priority, sb);
+            // Infix text groups from the left, so the right side is parenthesised already at equal
+            // priority: a - (b - c) keeps its parentheses, while (a - b) - c prints as a - b - c.
+            Right.PrettyPrintInternal(env, Info.Priority + 1, sb);
             if (bParens) sb.Append(')');
         }
 

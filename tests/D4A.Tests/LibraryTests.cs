@@ -131,4 +131,11 @@ public class LibraryTests
 		env.GetItem("eVsAIN4ChTankSel").SetStringValue(0, "TANK A");
 		Assert.True(RulesEngine.inputCheck(env));
 	}
+
+	[Fact]
+	public void RulePrintKeepsParenthesesOfTheRightOperand()
+	{
+		Assert.Equal("10 - (4 - 3)", Rule.Parse("10 4 3 - -").PrettyPrint(null));
+		Assert.Equal("10 - 4 - 3", Rule.Parse("10 4 - 3 -").PrettyPrint(null));
+	}
 }
