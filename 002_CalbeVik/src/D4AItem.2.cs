@@ -157,7 +157,7 @@ namespace CalbeVik
             if (obj is D4AItem<T>)
             {
                 D4AItem<T> itm = (D4AItem<T>)obj;
-                if (this.Name != itm.Name) return true;
+                if (this.Name != itm.Name) return false;
                 bool retval = true;
                 for (int i = 0; i < ValueCount; i++)
                     if (GetRawValue(i).CompareTo(itm.GetRawValue(i)) != 0) retval = false;

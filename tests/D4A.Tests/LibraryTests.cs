@@ -101,6 +101,13 @@ public class LibraryTests
 	}
 
 	[Fact]
+	public void ItemsOfOtherNamesAreNotEqual()
+	{
+		D4AItemEnvironment env = D4AItemDef.GetItemDef(116).NewDefaultPersistentEnvironment();
+		Assert.False(env.GetItem("eVdTANK1Diameter").Equals(env.GetItem("eVdTANK2Diameter")));
+	}
+
+	[Fact]
 	public void ConvertVersionRenamesTank2()
 	{
 		D4AItemEnvironment old = D4AItemDef.GetItemDef(109).NewDefaultPersistentEnvironment();
