@@ -108,7 +108,7 @@ namespace CalbeVik
             }
 
 
-            if (EnumGroupName[enumId] == null)
+            if (EnumGroupName.Count == 0 || EnumGroupName[enumId] == null)
             {
                 SetRawValue(idx, (T)Convert.ChangeType(val, typeof(T)));
             }

@@ -70,6 +70,14 @@ public class LibraryTests
 	}
 
 	[Fact]
+	public void TextValueSetsAnItemWithoutEnumGroups()
+	{
+		D4AItemUINT16 item = new D4AItemUINT16(0, 1, 0, 65535);
+		item.SetStringValue(0, "7");
+		Assert.Equal(7, item.GetRawValue(0));
+	}
+
+	[Fact]
 	public void CsvReportsUnknownAndFillsMissing()
 	{
 		string file = Path.GetTempFileName();
