@@ -262,7 +262,7 @@ namespace CalbeVik
 
         /// <summary>
         /// Convert.ToUInt16 is range-checked and throws for negative values or values above 65535.
-        /// Signed 16-bit items override this method.
+        /// Signed 8-bit and 16-bit items override this method.
         /// </summary>
         public virtual ushort ToUInt16(T val) { return Convert.ToUInt16(val); }
 
@@ -285,14 +285,15 @@ namespace CalbeVik
         }
 
         /// <summary>
-        /// Each value takes two words, high word first. For example, 70000 becomes { 1, 4464 }.
+        /// Each value takes two words, high word first. For example, 70000 becomes { 1, 4464 }, and
+        /// -1 becomes { 0xFFFF, 0xFFFF }.
         /// </summary>
         public override ushort[] GetWordArray()
         {
             ushort[] retval = new ushort[ValueCount * 2];
             for (int i = 0, j = 0; i < ValueCount; i++, j += 2)
             {
-                uint val = (uint)Convert.ToUInt32(GetRawValue(i));
+                uint val = unchecked((uint)Convert.ToInt64(GetRawValue(i)));
                 retval[j] = (ushort)(val >> 16);
                 retval[j + 1] = (ushort)(val);
             }
@@ -360,6 +361,7 @@ namespace CalbeVik
 
         public override sbyte FromInt16(short val) { return (sbyte)val; }
         public override sbyte FromUInt16(ushort val) { return (sbyte)val; }
+        public override ushort ToUInt16(sbyte val) { return (ushort)val; }
         public override sbyte FromInt32(int val) { return (sbyte)val; }
         public override sbyte FromUInt32(uint val) { return (sbyte)val; }
     }

@@ -78,6 +78,19 @@ public class LibraryTests
 	}
 
 	[Fact]
+	public void NegativeSint32GoesToWordsAndBack()
+	{
+		D4AItemEnvironment env = D4AItemDef.GetItemDef(116).NewDefaultPersistentEnvironment();
+		env.GetItem("eVdTANK1Diameter").SetStringValue(0, "-0.1");
+		ushort[] words = env.GetItem("eVdTANK1Diameter").GetWordArray();
+		Assert.Equal(new ushort[] { 0xFFFF, 0xFFFF }, words);
+		env.GetItem("eVdTANK2Diameter").SetWordArray(words);
+		Assert.Equal("-0.1", env.GetItem("eVdTANK2Diameter").GetStringValue(0));
+		((D4AItemUINT32)env.GetItem("pSerialNumber")).SetRawValue(0, 3246548755u);
+		Assert.Equal(new ushort[] { 0xC182, 0x6713 }, env.GetItem("pSerialNumber").GetWordArray());
+	}
+
+	[Fact]
 	public void CsvReportsUnknownAndFillsMissing()
 	{
 		string file = Path.GetTempFileName();
