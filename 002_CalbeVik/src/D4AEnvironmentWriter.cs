@@ -17,8 +17,8 @@ namespace CalbeVik {
 
         /// <summary>
         /// Writes the fixed set of history items (weekly and daily consumption, deliveries, alarms)
-        /// with readback. Any write or verify failure is collected but not acted on, so this method
-        /// never reports it.
+        /// with readback. A write error is rethrown, and items that fail the readback are named in a
+        /// D4AConnectionException, so the caller learns the history was not written.
         /// </summary>
         public void WriteHistoryToD4A () {
             D4AItemDef itemdef = this.Environment.ItemDef;
@@ -110,6 +110,12 @@ namespace CalbeVik {
             List<string> failedWriteNames = new List<string>();
             
             this.WriteWithReadback(itemList, out exceptionMain, out failedWriteNames);
+            if (exceptionMain != null) {
+                throw exceptionMain;
+            }
+            if (failedWriteNames.Count > 0) {
+                throw new D4AConnectionException("The following items failed to write successfully.\n" + String.Join("\n", failedWriteNames.ToArray()));
+            }
         }
 
         public void WriteEnvironmentToD4A() {

@@ -33,6 +33,21 @@ namespace CalbeVik.Tests
         }
 
         [Fact]
+        public void HistoryWriteReportsADroppedConnection()
+        {
+            var usb = new UsbCsWrapper("D4A00001");
+            var conn = new D4AConnection(new ModbusAscii(usb));
+            usb.ClosePort();
+            var env = new D4AItemEnvironment(conn.ItemDef);
+            foreach (string name in conn.ItemDef.GetItemNames())
+                env.PutItem(conn.ItemDef.GetNewItem(name));
+            var writer = new D4AEnvironmentWriter { Environment = env, Connection = conn };
+            writer.NewOperationName += delegate { };
+            writer.ProgressMade += delegate { };
+            Assert.Throws<IOException>(() => writer.WriteHistoryToD4A());
+        }
+
+        [Fact]
         public void UnknownSerialNumberFailsToOpen()
         {
             Assert.Throws<IOException>(() => new ModbusAscii(new UsbCsWrapper("D4A99999")));
