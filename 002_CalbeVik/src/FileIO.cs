@@ -18,9 +18,10 @@ namespace CalbeVik
 
             try
             {
-                StreamWriter writer = new StreamWriter(sFile);
-                writer.WriteLine(sText);
-                writer.Close();
+                using (StreamWriter writer = new StreamWriter(sFile))
+                {
+                    writer.WriteLine(sText);
+                }
 
                 FileInfo fi = new FileInfo(sFile);
                 iNumBytes = (int)fi.Length;
