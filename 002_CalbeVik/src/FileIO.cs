@@ -41,9 +41,10 @@ namespace CalbeVik
 
             try
             {
-                StreamReader reader = new StreamReader(sFile);
-                sText = reader.ReadToEnd();
-                reader.Close();
+                using (StreamReader reader = new StreamReader(sFile))
+                {
+                    sText = reader.ReadToEnd();
+                }
             }
             catch (System.Exception)
             {
