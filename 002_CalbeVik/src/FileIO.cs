@@ -18,9 +18,10 @@ namespace CalbeVik
 
             try
             {
-                StreamWriter writer = new StreamWriter(sFile);
-                writer.WriteLine(sText);
-                writer.Close();
+                using (StreamWriter writer = new StreamWriter(sFile))
+                {
+                    writer.WriteLine(sText);
+                }
 
                 FileInfo fi = new FileInfo(sFile);
                 iNumBytes = (int)fi.Length;
@@ -40,9 +41,10 @@ namespace CalbeVik
 
             try
             {
-                StreamReader reader = new StreamReader(sFile);
-                sText = reader.ReadToEnd();
-                reader.Close();
+                using (StreamReader reader = new StreamReader(sFile))
+                {
+                    sText = reader.ReadToEnd();
+                }
             }
             catch (System.Exception)
             {

@@ -70,6 +70,27 @@ public class LibraryTests
 	}
 
 	[Fact]
+	public void TextValueSetsAnItemWithoutEnumGroups()
+	{
+		D4AItemUINT16 item = new D4AItemUINT16(0, 1, 0, 65535);
+		item.SetStringValue(0, "7");
+		Assert.Equal(7, item.GetRawValue(0));
+	}
+
+	[Fact]
+	public void NegativeSint32GoesToWordsAndBack()
+	{
+		D4AItemEnvironment env = D4AItemDef.GetItemDef(116).NewDefaultPersistentEnvironment();
+		env.GetItem("eVdTANK1Diameter").SetStringValue(0, "-0.1");
+		ushort[] words = env.GetItem("eVdTANK1Diameter").GetWordArray();
+		Assert.Equal(new ushort[] { 0xFFFF, 0xFFFF }, words);
+		env.GetItem("eVdTANK2Diameter").SetWordArray(words);
+		Assert.Equal("-0.1", env.GetItem("eVdTANK2Diameter").GetStringValue(0));
+		((D4AItemUINT32)env.GetItem("pSerialNumber")).SetRawValue(0, 3246548755u);
+		Assert.Equal(new ushort[] { 0xC182, 0x6713 }, env.GetItem("pSerialNumber").GetWordArray());
+	}
+
+	[Fact]
 	public void CsvReportsUnknownAndFillsMissing()
 	{
 		string file = Path.GetTempFileName();
@@ -98,6 +119,13 @@ public class LibraryTests
 		D4AItemEnvironment right = def.NewDefaultPersistentEnvironment();
 		right.GetItem("eVdTANK2FullDepth").SetStringValue(0, "50");
 		Assert.Equal(new[] { "eVdTANK2FullDepth" }, D4AOp.CompareEnvironments(left, right));
+	}
+
+	[Fact]
+	public void ItemsOfOtherNamesAreNotEqual()
+	{
+		D4AItemEnvironment env = D4AItemDef.GetItemDef(116).NewDefaultPersistentEnvironment();
+		Assert.False(env.GetItem("eVdTANK1Diameter").Equals(env.GetItem("eVdTANK2Diameter")));
 	}
 
 	[Fact]
@@ -130,5 +158,12 @@ public class LibraryTests
 		Assert.False(RulesEngine.inputCheck(env));
 		env.GetItem("eVsAIN4ChTankSel").SetStringValue(0, "TANK A");
 		Assert.True(RulesEngine.inputCheck(env));
+	}
+
+	[Fact]
+	public void RulePrintKeepsParenthesesOfTheRightOperand()
+	{
+		Assert.Equal("10 - (4 - 3)", Rule.Parse("10 4 3 - -").PrettyPrint(null));
+		Assert.Equal("10 - 4 - 3", Rule.Parse("10 4 - 3 -").PrettyPrint(null));
 	}
 }
