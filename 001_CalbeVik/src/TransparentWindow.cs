@@ -27,9 +27,9 @@ namespace CalbeVik
             get
             {
                 CreateParams cp = base.CreateParams;
-                // ORs one more bit into the base Panel's window style, keeping every style the
-                // base already requests.
-                cp.Style |= 0x00000020; 
+                // ORs the transparent bit into the base Panel's extended window style, keeping
+                // every style the base already requests.
+                cp.ExStyle |= 0x00000020; 
                 return cp;
             }
         }
