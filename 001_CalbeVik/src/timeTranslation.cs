@@ -140,8 +140,9 @@ namespace CalbeVik
         //restore year and the two following fields to a date
         public static DateTime lastConsumdayConverter(string lD)
         {
-            // The hex digits are read as a year offset, then two digits, then two digits. Fewer
-            // than five hex digits leave no year part, and Substring or int.Parse throws.
+            // The hex digits are read as a year offset, then two digits of month, then two of
+            // day. Fewer than five hex digits leave no year part, and Substring or int.Parse
+            // throws.
             int value = Convert.ToInt32(lD);
             string hexValue = value.ToString("X");
             string year = hexValue.Substring(0, hexValue.Length - 4);
@@ -152,10 +153,8 @@ namespace CalbeVik
             int i = 2000 + int.Parse(year, System.Globalization.NumberStyles.HexNumber);
             int j = int.Parse(month, System.Globalization.NumberStyles.HexNumber);
             int k = int.Parse(day, System.Globalization.NumberStyles.HexNumber);
-            // The constructor takes year, month, day, so the last two hex digits become the month
-            // and the middle two the day. An out-of-range value throws here, before LCD is
-            // updated.
-            DateTime newd = new DateTime(i,k,j);
+            // An out-of-range value throws here, before LCD is updated.
+            DateTime newd = new DateTime(i,j,k);
             // Stored so that later dateConverter and lastSunday calls count back from this date.
             LCD = newd;
             return newd;

@@ -132,11 +132,11 @@ public class AppDialogsTests
 			Assert.Equal("2309", timeTranslation.hourMinbacktoHex("9:05"));
 			Assert.Equal("0", timeTranslation.hourMinConverter("5"));
 
-			// 0x130C05: year 2000 + 0x13, then the day 0x0C, then the month 5; later conversions count back from it.
-			Assert.Equal(new DateTime(2019, 5, 12), timeTranslation.lastConsumdayConverter("1248261"));
+			// 0x130C1E: year 2000 + 0x13, then the month 0x0C, then the day 0x1E; later conversions count back from it.
+			Assert.Equal(new DateTime(2019, 12, 30), timeTranslation.lastConsumdayConverter("1248286"));
 			GlobalVariables.NumberOfTanks = 1;
-			Assert.Equal(new DateTime(2019, 5, 9).ToString("d"), timeTranslation.dateConverter("Tank A Daily Consumption 3"));
-			Assert.Equal(new DateTime(2019, 5, 5).ToString("d"), timeTranslation.lastSunday("Tank A Weekly Consumption 2"));
+			Assert.Equal(new DateTime(2019, 12, 27).ToString("d"), timeTranslation.dateConverter("Tank A Daily Consumption 3"));
+			Assert.Equal(new DateTime(2019, 12, 22).ToString("d"), timeTranslation.lastSunday("Tank A Weekly Consumption 2"));
 		}
 		finally
 		{
