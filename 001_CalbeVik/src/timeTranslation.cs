@@ -78,8 +78,7 @@ namespace CalbeVik
         //restore hour and minute to original input
         public static string hourMinConverter(string HourMin)
         {
-            // Any parse failure is caught and reported as "0", for example a value below 0x100
-            // that leaves no hour digits.
+            // Any parse failure is caught and reported as "0".
             try
             {
                 int value;
@@ -87,9 +86,9 @@ namespace CalbeVik
                 if (HourMin != null && HourMin != "0")
                 {
                     // Example: "2309" is 0x905, giving hour 9 and minute 5, which is padded to
-                    // "9:05".
+                    // "9:05". At least three hex digits, so a value below 0x100 reads as hour 0.
                     value = Convert.ToInt16(HourMin);
-                    hexValue = value.ToString("X");
+                    hexValue = value.ToString("X3");
                     hour = hexValue.Substring(0, hexValue.Length - 2);
                     min = hexValue.Substring(hexValue.Length - 2, 2);
                     int i = int.Parse(hour, System.Globalization.NumberStyles.HexNumber);

@@ -130,7 +130,7 @@ public class AppDialogsTests
 			Assert.Equal("0", timeTranslation.monthDayConverter("0"));
 			Assert.Equal("9:05", timeTranslation.hourMinConverter("2309"));
 			Assert.Equal("2309", timeTranslation.hourMinbacktoHex("9:05"));
-			Assert.Equal("0", timeTranslation.hourMinConverter("5"));
+			Assert.Equal("0:05", timeTranslation.hourMinConverter(timeTranslation.hourMinbacktoHex("0:05")));
 
 			// 0x130C1E: year 2000 + 0x13, then the month 0x0C, then the day 0x1E; later conversions count back from it.
 			Assert.Equal(new DateTime(2019, 12, 30), timeTranslation.lastConsumdayConverter("1248286"));
