@@ -72,9 +72,8 @@ namespace CalbeVik
         private List<string> lastout420 = new List<String>();
 
         /// <summary>
-        /// Holds one entry per setSource call, the display string of the fill-alarm enumeration
-        /// item. setupWS reads fillalrm[0] to choose which fill-alarm model drawing goes into
-        /// WSL2[0].
+        /// Holds one entry, the display string of the fill-alarm enumeration item. setupWS reads
+        /// fillalrm[0] to choose which fill-alarm model drawing goes into WSL2[0].
         /// </summary>
         private List<string> fillalrm = new List<String>();
         private List<string> lastfillalrm = new List<String>();
@@ -171,9 +170,8 @@ namespace CalbeVik
         /// <summary>
         /// Keeps the source and converts both item lists into display strings. It has to run before
         /// OnDraw: setupWS reads tankSel, inputFunc, Priority, relayOuts and fillalrm by position,
-        /// and empty lists throw ArgumentOutOfRangeException. The strings are appended to the
-        /// existing lists, which are not cleared here, so a second call adds entries after the
-        /// first call's ones and setupWS still reads indices 0–9 and 0–5 from the first set.
+        /// and empty lists throw ArgumentOutOfRangeException. A second call replaces the strings of
+        /// the first.
         /// </summary>
         public void setSource(D4AItemSource source)
         {
@@ -181,6 +179,12 @@ namespace CalbeVik
             SourceEnv = source;
             inputs = currentInput(source);
             outputs = currentOutput(source);
+            tankSel.Clear();
+            inputFunc.Clear();
+            Priority.Clear();
+            relayOuts.Clear();
+            out420.Clear();
+            fillalrm.Clear();
             // Stride-3 walk from offset 0 picks every tank-selection item: j = 0, 3, …, 27 gives
             // ten strings, one per channel, in channel order.
             for (Int32 j = 0; j < inputs.Count; j = j + 3)

@@ -61,6 +61,30 @@ namespace CalbeVik.Tests
             }
         }
 
+        // Where setupWS saves a page (the name holds the backslashes literally off Windows).
+        static string WiringPage(string name)
+        {
+            return Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\WelneRio\\" + name;
+        }
+
+        [Fact]
+        public void SecondSetSourceDrawsTheNewValues()
+        {
+            D4AItemEnvironment env = D4AItemDef.GetItemDef(116).NewDefaultPersistentEnvironment();
+            using (WireDrawing drawing = new WireDrawing())
+            using (WireDrawing fresh = new WireDrawing())
+            {
+                drawing.setSource(env);
+                env.GetItem("eVsAIN1ChTankSel").SetStringValue(0, "TANK A");
+                drawing.setSource(env);
+                drawing.setupWS(0);
+                byte[] redrawn = File.ReadAllBytes(WiringPage("wischem0a.bmp"));
+                fresh.setSource(env);
+                fresh.setupWS(0);
+                Assert.Equal(File.ReadAllBytes(WiringPage("wischem0a.bmp")), redrawn);
+            }
+        }
+
         [Fact]
         public void WiringFormRendersBothPages()
         {
