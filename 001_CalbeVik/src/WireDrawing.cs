@@ -10,6 +10,7 @@
  */
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Drawing;
@@ -34,9 +35,8 @@ namespace CalbeVik
         /// </summary>
         private List<string> tankSel = new List<String>();
         /// <summary>
-        /// Each last list is what checkSource compares its partner against. After checkSource's
-        /// else branch runs, it refers to the very same List object as its partner rather than
-        /// holding a copy of its contents.
+        /// Each last list is what checkSource compares its partner against: a copy of the
+        /// partner's contents as of the last rendering.
         /// </summary>
         private List<string> lasttankSel = new List<String>();
 
@@ -90,11 +90,15 @@ namespace CalbeVik
         private List<D4AItem> outputs = new List<D4AItem>();
 
         /// <summary>
-        /// setupWS renders and saves only while this is true. In this class only checkSource
-        /// changes it, and only to false; once cleared, OnDraw keeps painting whatever bitmap the
-        /// last rendering saved.
+        /// setupWS renders and saves only while this is true. checkSource clears it while the lists
+        /// are unchanged and sets it when they change, and OnDraw sets it for a layout other than
+        /// the last; while it is clear, OnDraw paints the bitmap the last rendering saved.
         /// </summary>
         public bool Draw = true;
+        /// <summary>
+        /// Layout number of OnDraw's last paint, -1 before the first.
+        /// </summary>
+        private Int16 lastmodel = -1;
         /// <summary>
         /// Source kept by setSource. Layout 1 reads four more items from it directly, so it must be
         /// set before setupWS(1) runs or that read throws NullReferenceException.
@@ -229,15 +233,14 @@ namespace CalbeVik
             }
         }
         /// <summary>
-        /// Decides whether setupWS may render. The == test on List objects compares references, not
-        /// contents. On the first call every pair holds two distinct objects, so the else branch
-        /// runs and makes each last list refer to its current partner; from then on every pair is
-        /// the same object, the test is true and Draw is cleared.
+        /// Decides whether setupWS may render. The lists are compared by contents: while every
+        /// pair holds the same strings Draw is cleared; otherwise the last lists take copies of
+        /// the current ones and Draw is set.
         /// </summary>
         public void checkSource()
         {
-            if (tankSel == lasttankSel && inputFunc == lastinputFunc && Priority == lastPriority && relayOuts == lastrelayOuts
-                && out420 == lastout420 && fillalrm == lastfillalrm)
+            if (tankSel.SequenceEqual(lasttankSel) && inputFunc.SequenceEqual(lastinputFunc) && Priority.SequenceEqual(lastPriority) && relayOuts.SequenceEqual(lastrelayOuts)
+                && out420.SequenceEqual(lastout420) && fillalrm.SequenceEqual(lastfillalrm))
             {
                 // With Draw false, setupWS skips all rendering and saving, and OnDraw paints the
                 // bitmap already on disk.
@@ -245,14 +248,14 @@ namespace CalbeVik
             }
             else
             {
-                // The last fields are pointed at the current lists, not copied, so later appends
-                // by setSource change both names at once.
-                lasttankSel = tankSel;
-                lastinputFunc = inputFunc;
-                lastPriority = Priority;
-                lastrelayOuts = relayOuts;
-                lastout420 = out420;
-                lastfillalrm = fillalrm;
+                // Copies, so that a later setSource does not change the last lists too.
+                lasttankSel = new List<string>(tankSel);
+                lastinputFunc = new List<string>(inputFunc);
+                lastPriority = new List<string>(Priority);
+                lastrelayOuts = new List<string>(relayOuts);
+                lastout420 = new List<string>(out420);
+                lastfillalrm = new List<string>(fillalrm);
+                Draw = true;
             }
 
         }
@@ -2596,6 +2599,10 @@ namespace CalbeVik
             // Must come before setupWS, because it decides through Draw whether setupWS renders at
             // all.
             checkSource();
+            // The other layout's bitmap is not the one on disk, so a change of layout renders.
+            if (model != lastmodel)
+                Draw = true;
+            lastmodel = model;
             setupWS(model);
 
             String srName1 = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
@@ -2617,8 +2624,7 @@ namespace CalbeVik
 
             }
             // Image.FromFile keeps the file locked until disposed, and the using block releases it
-            // so the next setupWS can overwrite it. If no file has been saved yet, for example
-            // because Draw was already false before the first render, FromFile throws
+            // so the next setupWS can overwrite it. If no file has been saved yet, FromFile throws
             // FileNotFoundException.
             using (Image imgBMPBack = Image.FromFile(path1))
             {

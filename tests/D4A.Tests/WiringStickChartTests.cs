@@ -86,6 +86,31 @@ namespace CalbeVik.Tests
         }
 
         [Fact]
+        public void PaintRendersAgainForAChangedSourceOrLayout()
+        {
+            D4AItemEnvironment env = D4AItemDef.GetItemDef(116).NewDefaultPersistentEnvironment();
+            using (Panel tab = new Panel())
+            using (WireDrawing drawing = new WireDrawing())
+            using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(825, 1034))
+            {
+                tab.Tag = "0";
+                tab.Controls.Add(drawing);
+                drawing.setSource(env);
+                drawing.DrawToBitmap(bmp, new System.Drawing.Rectangle(0, 0, 825, 1034));
+                env.GetItem("eVsAIN1ChTankSel").SetStringValue(0, "TANK A");
+                drawing.setSource(env);
+                File.Delete(WiringPage("wischem0b.bmp"));
+                drawing.DrawToBitmap(bmp, new System.Drawing.Rectangle(0, 0, 825, 1034));
+                Assert.True(File.Exists(WiringPage("wischem0b.bmp")));
+
+                tab.Tag = "1";
+                File.Delete(WiringPage("wischem1.bmp"));
+                drawing.DrawToBitmap(bmp, new System.Drawing.Rectangle(0, 0, 825, 1034));
+                Assert.True(File.Exists(WiringPage("wischem1.bmp")));
+            }
+        }
+
+        [Fact]
         public void WiringFormRendersBothPages()
         {
             D4AItemEnvironment env = D4AItemDef.GetItemDef(116).NewDefaultPersistentEnvironment();
