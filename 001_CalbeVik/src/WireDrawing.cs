@@ -2578,6 +2578,9 @@ namespace CalbeVik
                         // layout 0.
                         bmpFF1.Save(path2, ImageFormat.Bmp);
                     }
+                    // Released so the a-file is not held open when the next render saves it.
+                    bmpFF.Dispose();
+                    bmpFF1.Dispose();
 
                 }
 
