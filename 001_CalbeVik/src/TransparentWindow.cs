@@ -60,6 +60,7 @@ namespace CalbeVik
             Size size = new Size(width, height);
             Rectangle bounds = new Rectangle(position, size);
             graphics.DrawString(text, font, color, bounds);
+            font.Dispose();
         }
     }
 }
