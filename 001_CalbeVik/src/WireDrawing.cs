@@ -2362,6 +2362,7 @@ namespace CalbeVik
                                 Rectangle trans = new Rectangle(100, 400, 200, 300);
                                 SolidBrush whiteV = new System.Drawing.SolidBrush(Color.White);
                                 graphic.FillRectangle(whiteV, trans);
+                                whiteV.Dispose();
 
                                 if (GlobalVariables.NumberOfTanks == 1)
                                 {
@@ -2461,6 +2462,7 @@ namespace CalbeVik
                             break;
 
                     }
+                    blackPen.Dispose();
                 }
 
                 // Output goes to a subfolder of the roaming application-data folder;
@@ -2490,6 +2492,7 @@ namespace CalbeVik
                 // needs the file not to be held open, which OnDraw's using block ensures for the
                 // copy it loads.
                 mf.Save(path1, ImageFormat.Bmp);
+                mf.Dispose();
 
                 #region WirePrintScreen Drawing Background
 
@@ -2581,6 +2584,7 @@ namespace CalbeVik
                     // Released so the a-file is not held open when the next render saves it.
                     bmpFF.Dispose();
                     bmpFF1.Dispose();
+                    blackPen11.Dispose();
 
                 }
 
