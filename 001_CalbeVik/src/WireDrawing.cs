@@ -10,6 +10,7 @@
  */
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Drawing;
@@ -34,9 +35,8 @@ namespace CalbeVik
         /// </summary>
         private List<string> tankSel = new List<String>();
         /// <summary>
-        /// Each last list is what checkSource compares its partner against. After checkSource's
-        /// else branch runs, it refers to the very same List object as its partner rather than
-        /// holding a copy of its contents.
+        /// Each last list is what checkSource compares its partner against: a copy of the
+        /// partner's contents as of the last rendering.
         /// </summary>
         private List<string> lasttankSel = new List<String>();
 
@@ -72,9 +72,8 @@ namespace CalbeVik
         private List<string> lastout420 = new List<String>();
 
         /// <summary>
-        /// Holds one entry per setSource call, the display string of the fill-alarm enumeration
-        /// item. setupWS reads fillalrm[0] to choose which fill-alarm model drawing goes into
-        /// WSL2[0].
+        /// Holds one entry, the display string of the fill-alarm enumeration item. setupWS reads
+        /// fillalrm[0] to choose which fill-alarm model drawing goes into WSL2[0].
         /// </summary>
         private List<string> fillalrm = new List<String>();
         private List<string> lastfillalrm = new List<String>();
@@ -91,11 +90,15 @@ namespace CalbeVik
         private List<D4AItem> outputs = new List<D4AItem>();
 
         /// <summary>
-        /// setupWS renders and saves only while this is true. In this class only checkSource
-        /// changes it, and only to false; once cleared, OnDraw keeps painting whatever bitmap the
-        /// last rendering saved.
+        /// setupWS renders and saves only while this is true. checkSource clears it while the lists
+        /// are unchanged and sets it when they change, and OnDraw sets it for a layout other than
+        /// the last; while it is clear, OnDraw paints the bitmap the last rendering saved.
         /// </summary>
         public bool Draw = true;
+        /// <summary>
+        /// Layout number of OnDraw's last paint, -1 before the first.
+        /// </summary>
+        private Int16 lastmodel = -1;
         /// <summary>
         /// Source kept by setSource. Layout 1 reads four more items from it directly, so it must be
         /// set before setupWS(1) runs or that read throws NullReferenceException.
@@ -171,9 +174,8 @@ namespace CalbeVik
         /// <summary>
         /// Keeps the source and converts both item lists into display strings. It has to run before
         /// OnDraw: setupWS reads tankSel, inputFunc, Priority, relayOuts and fillalrm by position,
-        /// and empty lists throw ArgumentOutOfRangeException. The strings are appended to the
-        /// existing lists, which are not cleared here, so a second call adds entries after the
-        /// first call's ones and setupWS still reads indices 0–9 and 0–5 from the first set.
+        /// and empty lists throw ArgumentOutOfRangeException. A second call replaces the strings of
+        /// the first.
         /// </summary>
         public void setSource(D4AItemSource source)
         {
@@ -181,6 +183,12 @@ namespace CalbeVik
             SourceEnv = source;
             inputs = currentInput(source);
             outputs = currentOutput(source);
+            tankSel.Clear();
+            inputFunc.Clear();
+            Priority.Clear();
+            relayOuts.Clear();
+            out420.Clear();
+            fillalrm.Clear();
             // Stride-3 walk from offset 0 picks every tank-selection item: j = 0, 3, …, 27 gives
             // ten strings, one per channel, in channel order.
             for (Int32 j = 0; j < inputs.Count; j = j + 3)
@@ -225,15 +233,14 @@ namespace CalbeVik
             }
         }
         /// <summary>
-        /// Decides whether setupWS may render. The == test on List objects compares references, not
-        /// contents. On the first call every pair holds two distinct objects, so the else branch
-        /// runs and makes each last list refer to its current partner; from then on every pair is
-        /// the same object, the test is true and Draw is cleared.
+        /// Decides whether setupWS may render. The lists are compared by contents: while every
+        /// pair holds the same strings Draw is cleared; otherwise the last lists take copies of
+        /// the current ones and Draw is set.
         /// </summary>
         public void checkSource()
         {
-            if (tankSel == lasttankSel && inputFunc == lastinputFunc && Priority == lastPriority && relayOuts == lastrelayOuts
-                && out420 == lastout420 && fillalrm == lastfillalrm)
+            if (tankSel.SequenceEqual(lasttankSel) && inputFunc.SequenceEqual(lastinputFunc) && Priority.SequenceEqual(lastPriority) && relayOuts.SequenceEqual(lastrelayOuts)
+                && out420.SequenceEqual(lastout420) && fillalrm.SequenceEqual(lastfillalrm))
             {
                 // With Draw false, setupWS skips all rendering and saving, and OnDraw paints the
                 // bitmap already on disk.
@@ -241,14 +248,14 @@ namespace CalbeVik
             }
             else
             {
-                // The last fields are pointed at the current lists, not copied, so later appends
-                // by setSource change both names at once.
-                lasttankSel = tankSel;
-                lastinputFunc = inputFunc;
-                lastPriority = Priority;
-                lastrelayOuts = relayOuts;
-                lastout420 = out420;
-                lastfillalrm = fillalrm;
+                // Copies, so that a later setSource does not change the last lists too.
+                lasttankSel = new List<string>(tankSel);
+                lastinputFunc = new List<string>(inputFunc);
+                lastPriority = new List<string>(Priority);
+                lastrelayOuts = new List<string>(relayOuts);
+                lastout420 = new List<string>(out420);
+                lastfillalrm = new List<string>(fillalrm);
+                Draw = true;
             }
 
         }
@@ -2355,6 +2362,7 @@ namespace CalbeVik
                                 Rectangle trans = new Rectangle(100, 400, 200, 300);
                                 SolidBrush whiteV = new System.Drawing.SolidBrush(Color.White);
                                 graphic.FillRectangle(whiteV, trans);
+                                whiteV.Dispose();
 
                                 if (GlobalVariables.NumberOfTanks == 1)
                                 {
@@ -2454,6 +2462,7 @@ namespace CalbeVik
                             break;
 
                     }
+                    blackPen.Dispose();
                 }
 
                 // Output goes to a subfolder of the roaming application-data folder;
@@ -2483,6 +2492,7 @@ namespace CalbeVik
                 // needs the file not to be held open, which OnDraw's using block ensures for the
                 // copy it loads.
                 mf.Save(path1, ImageFormat.Bmp);
+                mf.Dispose();
 
                 #region WirePrintScreen Drawing Background
 
@@ -2571,6 +2581,10 @@ namespace CalbeVik
                         // layout 0.
                         bmpFF1.Save(path2, ImageFormat.Bmp);
                     }
+                    // Released so the a-file is not held open when the next render saves it.
+                    bmpFF.Dispose();
+                    bmpFF1.Dispose();
+                    blackPen11.Dispose();
 
                 }
 
@@ -2592,6 +2606,10 @@ namespace CalbeVik
             // Must come before setupWS, because it decides through Draw whether setupWS renders at
             // all.
             checkSource();
+            // The other layout's bitmap is not the one on disk, so a change of layout renders.
+            if (model != lastmodel)
+                Draw = true;
+            lastmodel = model;
             setupWS(model);
 
             String srName1 = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
@@ -2613,8 +2631,7 @@ namespace CalbeVik
 
             }
             // Image.FromFile keeps the file locked until disposed, and the using block releases it
-            // so the next setupWS can overwrite it. If no file has been saved yet, for example
-            // because Draw was already false before the first render, FromFile throws
+            // so the next setupWS can overwrite it. If no file has been saved yet, FromFile throws
             // FileNotFoundException.
             using (Image imgBMPBack = Image.FromFile(path1))
             {

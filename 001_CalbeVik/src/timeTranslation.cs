@@ -78,8 +78,7 @@ namespace CalbeVik
         //restore hour and minute to original input
         public static string hourMinConverter(string HourMin)
         {
-            // Any parse failure is caught and reported as "0", for example a value below 0x100
-            // that leaves no hour digits.
+            // Any parse failure is caught and reported as "0".
             try
             {
                 int value;
@@ -87,9 +86,9 @@ namespace CalbeVik
                 if (HourMin != null && HourMin != "0")
                 {
                     // Example: "2309" is 0x905, giving hour 9 and minute 5, which is padded to
-                    // "9:05".
+                    // "9:05". At least three hex digits, so a value below 0x100 reads as hour 0.
                     value = Convert.ToInt16(HourMin);
-                    hexValue = value.ToString("X");
+                    hexValue = value.ToString("X3");
                     hour = hexValue.Substring(0, hexValue.Length - 2);
                     min = hexValue.Substring(hexValue.Length - 2, 2);
                     int i = int.Parse(hour, System.Globalization.NumberStyles.HexNumber);
@@ -140,8 +139,9 @@ namespace CalbeVik
         //restore year and the two following fields to a date
         public static DateTime lastConsumdayConverter(string lD)
         {
-            // The hex digits are read as a year offset, then two digits, then two digits. Fewer
-            // than five hex digits leave no year part, and Substring or int.Parse throws.
+            // The hex digits are read as a year offset, then two digits of month, then two of
+            // day. Fewer than five hex digits leave no year part, and Substring or int.Parse
+            // throws.
             int value = Convert.ToInt32(lD);
             string hexValue = value.ToString("X");
             string year = hexValue.Substring(0, hexValue.Length - 4);
@@ -152,10 +152,8 @@ namespace CalbeVik
             int i = 2000 + int.Parse(year, System.Globalization.NumberStyles.HexNumber);
             int j = int.Parse(month, System.Globalization.NumberStyles.HexNumber);
             int k = int.Parse(day, System.Globalization.NumberStyles.HexNumber);
-            // The constructor takes year, month, day, so the last two hex digits become the month
-            // and the middle two the day. An out-of-range value throws here, before LCD is
-            // updated.
-            DateTime newd = new DateTime(i,k,j);
+            // An out-of-range value throws here, before LCD is updated.
+            DateTime newd = new DateTime(i,j,k);
             // Stored so that later dateConverter and lastSunday calls count back from this date.
             LCD = newd;
             return newd;

@@ -61,6 +61,55 @@ namespace CalbeVik.Tests
             }
         }
 
+        // Where setupWS saves a page (the name holds the backslashes literally off Windows).
+        static string WiringPage(string name)
+        {
+            return Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\WelneRio\\" + name;
+        }
+
+        [Fact]
+        public void SecondSetSourceDrawsTheNewValues()
+        {
+            D4AItemEnvironment env = D4AItemDef.GetItemDef(116).NewDefaultPersistentEnvironment();
+            using (WireDrawing drawing = new WireDrawing())
+            using (WireDrawing fresh = new WireDrawing())
+            {
+                drawing.setSource(env);
+                env.GetItem("eVsAIN1ChTankSel").SetStringValue(0, "TANK A");
+                drawing.setSource(env);
+                drawing.setupWS(0);
+                byte[] redrawn = File.ReadAllBytes(WiringPage("wischem0a.bmp"));
+                fresh.setSource(env);
+                fresh.setupWS(0);
+                Assert.Equal(File.ReadAllBytes(WiringPage("wischem0a.bmp")), redrawn);
+            }
+        }
+
+        [Fact]
+        public void PaintRendersAgainForAChangedSourceOrLayout()
+        {
+            D4AItemEnvironment env = D4AItemDef.GetItemDef(116).NewDefaultPersistentEnvironment();
+            using (Panel tab = new Panel())
+            using (WireDrawing drawing = new WireDrawing())
+            using (System.Drawing.Bitmap bmp = new System.Drawing.Bitmap(825, 1034))
+            {
+                tab.Tag = "0";
+                tab.Controls.Add(drawing);
+                drawing.setSource(env);
+                drawing.DrawToBitmap(bmp, new System.Drawing.Rectangle(0, 0, 825, 1034));
+                env.GetItem("eVsAIN1ChTankSel").SetStringValue(0, "TANK A");
+                drawing.setSource(env);
+                File.Delete(WiringPage("wischem0b.bmp"));
+                drawing.DrawToBitmap(bmp, new System.Drawing.Rectangle(0, 0, 825, 1034));
+                Assert.True(File.Exists(WiringPage("wischem0b.bmp")));
+
+                tab.Tag = "1";
+                File.Delete(WiringPage("wischem1.bmp"));
+                drawing.DrawToBitmap(bmp, new System.Drawing.Rectangle(0, 0, 825, 1034));
+                Assert.True(File.Exists(WiringPage("wischem1.bmp")));
+            }
+        }
+
         [Fact]
         public void WiringFormRendersBothPages()
         {
