@@ -790,8 +790,6 @@ namespace CalbeVik
 					File = null;
 					FileName = null;
 					EnablingPropStartup();
-					this.ToolStripMenuItemSetSerialNumber.Enabled = false;
-					this.button1.Enabled = false;
 				}
 			}
 		}
@@ -1043,6 +1041,8 @@ namespace CalbeVik
 			this.ToolStripMenuItemSaveAs.Enabled = false;
 			this.ToolStripMenuItemWriteD4A.Enabled = false;
 			this.ToolStripMenuItemWireSchematic.Enabled = false;
+			this.ToolStripMenuItemSetSerialNumber.Enabled = false;
+			this.button1.Enabled = false;
 		}
 
 		/// <summary>
