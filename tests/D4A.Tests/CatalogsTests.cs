@@ -16,7 +16,7 @@ public class CatalogsCollection { }
 [Collection("Catalogs")]
 public class CatalogsTests
 {
-	static T Get<T>(object form, string field)
+	internal static T Get<T>(object form, string field)
 	{
 		return (T)form.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
 	}

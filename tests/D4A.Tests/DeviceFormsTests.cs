@@ -1,4 +1,3 @@
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -57,8 +56,8 @@ namespace CalbeVik.Tests
         {
             using (MainForm form = new MainForm(null, false))
             {
-                ToolStripMenuItem online = (ToolStripMenuItem)typeof(MainForm).GetField("ToolStripMenuItemEditD4AOnline", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-                ToolStripMenuItem read = (ToolStripMenuItem)typeof(MainForm).GetField("ToolStripMenuItemReadD4A", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                ToolStripMenuItem online = CatalogsTests.Get<ToolStripMenuItem>(form, "ToolStripMenuItemEditD4AOnline");
+                ToolStripMenuItem read = CatalogsTests.Get<ToolStripMenuItem>(form, "ToolStripMenuItemReadD4A");
                 online.PerformClick();
                 Assert.False(CatalogsTests.Source(form).Local);
                 // The read dialog's Cancel; the "Cancelled Read" message that follows is closed too.
