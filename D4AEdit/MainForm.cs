@@ -2053,19 +2053,19 @@ namespace CalbeVik
 
 				MetadataForm mdform = new MetadataForm();
 
-				mdform.FileSaOr = Environment.SalesOrder;
-				mdform.FileJoNa = Environment.JobName;
-				mdform.FileComp = Environment.Company;
-				mdform.FileCoNa = Environment.ContactName;
-				mdform.FileCoPh = Environment.ContactPhone;
+				mdform.SalesOrder = Environment.SalesOrder;
+				mdform.JobName = Environment.JobName;
+				mdform.Company = Environment.Company;
+				mdform.ContactName = Environment.ContactName;
+				mdform.ContactPhone = Environment.ContactPhone;
 
 				if (mdform.ShowDialog() == DialogResult.OK)
 				{
-					Environment.SalesOrder = mdform.FileSaOr;
-					Environment.JobName = mdform.FileJoNa;
-					Environment.Company = mdform.FileComp;
-					Environment.ContactName = mdform.FileCoNa;
-					Environment.ContactPhone = mdform.FileCoPh;
+					Environment.SalesOrder = mdform.SalesOrder;
+					Environment.JobName = mdform.JobName;
+					Environment.Company = mdform.Company;
+					Environment.ContactName = mdform.ContactName;
+					Environment.ContactPhone = mdform.ContactPhone;
 				}
 
 			}

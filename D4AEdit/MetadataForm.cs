@@ -29,31 +29,31 @@ namespace CalbeVik
             InitializeComponent();
         }
 
-        public string FileSaOr
+        public string SalesOrder
         {
             get { return textBoxSalesOrder.Text; }
             set { textBoxSalesOrder.Text = value; }
         }
 
-        public string FileJoNa
+        public string JobName
         {
             get { return textBoxJobName.Text; }
             set { textBoxJobName.Text = value; }
         }
 
-        public string FileComp
+        public string Company
         {
             get { return textBoxCompany.Text; }
             set { textBoxCompany.Text = value; }
         }
 
-        public string FileCoNa
+        public string ContactName
         {
             get { return textBoxContactName.Text; }
             set { textBoxContactName.Text = value; }
         }
 
-        public string FileCoPh
+        public string ContactPhone
         {
             get { return textBoxContactPhone.Text; }
             set { textBoxContactPhone.Text = value; }
