@@ -234,14 +234,14 @@ namespace CalbeVik
 
                     D4AItem MonthDay = this.File.GetItem(MonthDayName);
                     D4AItem HourMin = this.File.GetItem(HourMintName);
-                    D4AItem aditem = this.File.GetItem(tankname);
+                    D4AItem tanksItem = this.File.GetItem(tankname);
                     D4AItem multip1 = this.File.GetItem(multipname1);
                     D4AItem multip2 = this.File.GetItem(multipname2);
 
                     row.Add(0, item);
                     row.Add(1, MonthDay);
                     row.Add(2, HourMin);
-                    row.Add(3, aditem);
+                    row.Add(3, tanksItem);
                     row.Add(4, multip1);
                     row.Add(5, multip2);
 
@@ -283,13 +283,13 @@ namespace CalbeVik
 
    
                     D4AItem baseitem = this.File.GetItem(namebasevol);
-                    D4AItem aditem = this.File.GetItem(tankname);
+                    D4AItem tanksItem = this.File.GetItem(tankname);
                     D4AItem multip1 = this.File.GetItem(multipname1);
                     D4AItem multip2 = this.File.GetItem(multipname2);
 
                     row.Add(0, item);
                     row.Add(1, baseitem);
-                    row.Add(2, aditem);
+                    row.Add(2, tanksItem);
                     row.Add(3, multip1);
                     row.Add(4, multip2);
 
@@ -425,22 +425,21 @@ namespace CalbeVik
 
                         // For sequence 3, slot 2 gets slot 3's values, slot 3 gets slot 4's, and
                         // so on until slot 5 gets slot 6's; slot 6 is then zeroed. Each two-tank
-                        // array therefore needs seven entries. MID_S1 holds the hour-minute entry
-                        // and HourM_S1 the month-day entry.
+                        // array therefore needs seven entries.
                         for (int i = sequence; i < 7; i++)
                         {
                             D4AItem deliveryItem_s1 = D4ACatalogs.DeliveryAmTwoTank2[i];
-                            D4AItem MID_S1 = D4ACatalogs.DeliveryHMTwoTank2[i];
-                            D4AItem HourM_S1 = D4ACatalogs.DeliveryMDTwoTank2[i];
+                            D4AItem deliveryHM_s1 = D4ACatalogs.DeliveryHMTwoTank2[i];
+                            D4AItem deliveryMD_s1 = D4ACatalogs.DeliveryMDTwoTank2[i];
 
                             aux_Delivery.SetStringValue(0, deliveryItem_s1.GetStringValue(0));
-                            deliveryHM.SetStringValue(0, MID_S1.GetStringValue(0));
-                            deliveryMD.SetStringValue(0, HourM_S1.GetStringValue(0));
+                            deliveryHM.SetStringValue(0, deliveryHM_s1.GetStringValue(0));
+                            deliveryMD.SetStringValue(0, deliveryMD_s1.GetStringValue(0));
 
 
                             aux_Delivery = deliveryItem_s1;
-                            deliveryHM = MID_S1;
-                            deliveryMD = HourM_S1;
+                            deliveryHM = deliveryHM_s1;
+                            deliveryMD = deliveryMD_s1;
 
                         }
                         aux_Delivery.SetStringValue(0, "0");
@@ -460,17 +459,17 @@ namespace CalbeVik
                         for (int i = sequence; i < 7; i++)
                         {
                             D4AItem deliveryItem_s1 = D4ACatalogs.DeliveryAmTwoTank1[i];
-                            D4AItem MID_S1 = D4ACatalogs.DeliveryHMTwoTank1[i];
-                            D4AItem HourM_S1 = D4ACatalogs.DeliveryMDTwoTank1[i];
+                            D4AItem deliveryHM_s1 = D4ACatalogs.DeliveryHMTwoTank1[i];
+                            D4AItem deliveryMD_s1 = D4ACatalogs.DeliveryMDTwoTank1[i];
 
                             aux_Delivery.SetStringValue(0, deliveryItem_s1.GetStringValue(0));
-                            deliveryHM.SetStringValue(0, MID_S1.GetStringValue(0));
-                            deliveryMD.SetStringValue(0, HourM_S1.GetStringValue(0));
+                            deliveryHM.SetStringValue(0, deliveryHM_s1.GetStringValue(0));
+                            deliveryMD.SetStringValue(0, deliveryMD_s1.GetStringValue(0));
 
 
                             aux_Delivery = deliveryItem_s1;
-                            deliveryHM = MID_S1;
-                            deliveryMD = HourM_S1;
+                            deliveryHM = deliveryHM_s1;
+                            deliveryMD = deliveryMD_s1;
 
                         }
                         aux_Delivery.SetStringValue(0, "0");
@@ -495,17 +494,17 @@ namespace CalbeVik
                         for (int i = sequence; i < 14; i++)
                         {
                             D4AItem deliveryItem_s1 = D4ACatalogs.DeliveryAmOneTank[i];
-                            D4AItem MID_S1 = D4ACatalogs.DeliveryHMOneTank[i];
-                            D4AItem HourM_S1 = D4ACatalogs.DeliveryMDOneTank[i];
+                            D4AItem deliveryHM_s1 = D4ACatalogs.DeliveryHMOneTank[i];
+                            D4AItem deliveryMD_s1 = D4ACatalogs.DeliveryMDOneTank[i];
 
                             aux_Delivery.SetStringValue(0, deliveryItem_s1.GetStringValue(0));
-                            deliveryHM.SetStringValue(0, MID_S1.GetStringValue(0));
-                            deliveryMD.SetStringValue(0, HourM_S1.GetStringValue(0));
+                            deliveryHM.SetStringValue(0, deliveryHM_s1.GetStringValue(0));
+                            deliveryMD.SetStringValue(0, deliveryMD_s1.GetStringValue(0));
 
 
                             aux_Delivery = deliveryItem_s1;
-                            deliveryHM = MID_S1;
-                            deliveryMD = HourM_S1;
+                            deliveryHM = deliveryHM_s1;
+                            deliveryMD = deliveryMD_s1;
 
                         }
                         aux_Delivery.SetStringValue(0, "0");
@@ -526,17 +525,17 @@ namespace CalbeVik
                         for (int i = sequence; i < 14; i++)
                         {
                             D4AItem deliveryItem_s1 = D4ACatalogs.DeliveryAmOneTank[i];
-                            D4AItem MID_S1 = D4ACatalogs.DeliveryHMOneTank[i];
-                            D4AItem HourM_S1 = D4ACatalogs.DeliveryMDOneTank[i];
+                            D4AItem deliveryHM_s1 = D4ACatalogs.DeliveryHMOneTank[i];
+                            D4AItem deliveryMD_s1 = D4ACatalogs.DeliveryMDOneTank[i];
 
                             aux_Delivery.SetStringValue(0, deliveryItem_s1.GetStringValue(0));
-                            deliveryHM.SetStringValue(0, MID_S1.GetStringValue(0));
-                            deliveryMD.SetStringValue(0, HourM_S1.GetStringValue(0));
+                            deliveryHM.SetStringValue(0, deliveryHM_s1.GetStringValue(0));
+                            deliveryMD.SetStringValue(0, deliveryMD_s1.GetStringValue(0));
 
 
                             aux_Delivery = deliveryItem_s1;
-                            deliveryHM = MID_S1;
-                            deliveryMD = HourM_S1;
+                            deliveryHM = deliveryHM_s1;
+                            deliveryMD = deliveryMD_s1;
 
                         }
                         aux_Delivery.SetStringValue(0, "0");

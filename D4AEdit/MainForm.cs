@@ -54,7 +54,7 @@ namespace CalbeVik
 		/// Static so the FUF property can hand out the first-use form last shown by
 		/// creatFirstuseForm; it stays null until that method shows one.
 		/// </summary>
-		private static FirstUseForm fum;
+		private static FirstUseForm firstUseForm;
 
 		/// <summary>
 		/// Copied from the constructor argument; when false the Set Serial Number menu item is
@@ -75,7 +75,7 @@ namespace CalbeVik
 		/// reads to pick a tank drawing; it is null until one of the two tank configure groups has
 		/// been selected.
 		/// </summary>
-		private string currentTankImage;
+		private string currentTankTypeItem;
 		/// <summary>
 		/// The wizard StartWizard last built, on the environment it made current.
 		/// </summary>
@@ -311,7 +311,7 @@ namespace CalbeVik
 		{
 			get
 			{
-				return fum;
+				return firstUseForm;
 			}
 
 		}
@@ -355,9 +355,9 @@ namespace CalbeVik
 				if(startPref == "Start_Pref=0")
 				{ 
 					//show new instance of the form
-					fum = new FirstUseForm();
-					fum.StartWiz += new EventHandler(this.ToolStripMenuItemSetupWizard_Click);
-					fum.ShowDialog();
+					firstUseForm = new FirstUseForm();
+					firstUseForm.StartWiz += new EventHandler(this.ToolStripMenuItemSetupWizard_Click);
+					firstUseForm.ShowDialog();
 				}
 			} else {
 				// The line written here is the same value that triggers the form, so the form
@@ -368,9 +368,9 @@ namespace CalbeVik
 						
 						// The dialog runs inside the using block, so the writer stays open and the
 						// line reaches disk only after the dialog closes.
-						fum = new FirstUseForm();
-						fum.StartWiz += new EventHandler(this.ToolStripMenuItemSetupWizard_Click);
-						fum.ShowDialog();
+						firstUseForm = new FirstUseForm();
+						firstUseForm.StartWiz += new EventHandler(this.ToolStripMenuItemSetupWizard_Click);
+						firstUseForm.ShowDialog();
 				}
 			}
 		}
@@ -813,15 +813,15 @@ namespace CalbeVik
 				// Only the two tank configure groups change the label and the tank picture; any
 				// other group keeps the last tank shown.
 				label1.Text = "Tank A";
-				currentTankImage = "eVsTANK1Type";
+				currentTankTypeItem = "eVsTANK1Type";
 			}
 			if (treeViewGroups.SelectedNode.Name == "eScTANK2Configure")
 			{
 				label1.Text = "Tank B";
-				currentTankImage = "eVsTANK2Type";
+				currentTankTypeItem = "eVsTANK2Type";
 			}
 
-			// Refresh forces PictureBox1_Paint to redraw with the new currentTankImage.
+			// Refresh forces PictureBox1_Paint to redraw with the new currentTankTypeItem.
 			pictureBox1.Refresh();
 			
 			string tankSelected = treeViewGroups.SelectedNode.Name;
@@ -830,8 +830,8 @@ namespace CalbeVik
 			// sets it and "30000" clears it.
 			string computedVolume = D4ACatalogs.FindComputedFullVolumeGrid(ItemsGridView);
 			label3.Text = computedVolume;
-			int playMultiplier = Convert.ToInt32(computedVolume);
-			if (playMultiplier > 30000)
+			int fullVolume = Convert.ToInt32(computedVolume);
+			if (fullVolume > 30000)
 			{
 				GlobalVariables.Multiplier = true;
 			}
@@ -861,7 +861,7 @@ namespace CalbeVik
 			// default drawing is used.
 			try
 			{
-				tankShapeStr = File.GetItem(currentTankImage).GetValueDisplayString();
+				tankShapeStr = File.GetItem(currentTankTypeItem).GetValueDisplayString();
 			}
 			catch
 			{
@@ -1644,7 +1644,7 @@ namespace CalbeVik
 								for (int j = 0; j < 14; j++)
 								{
 									List<string> temp = new List<string>();
-									string earliDate = this.HisGroupsPrintData[this.PrintHisGroupNumber].Columns[j][0];
+									string description = this.HisGroupsPrintData[this.PrintHisGroupNumber].Columns[j][0];
 									string tankIndex = this.HisGroupsPrintData[this.PrintHisGroupNumber].Columns[j][1];
 									string time = this.HisGroupsPrintData[this.PrintHisGroupNumber].Columns[j + 14][1];
 									string date = this.HisGroupsPrintData[this.PrintHisGroupNumber].Columns[j + 28][1];
@@ -1652,7 +1652,7 @@ namespace CalbeVik
 									time = timeTranslation.hourMinConverter(time);
 									date = timeTranslation.monthDayConverter(date);
 
-									temp.Add(earliDate);
+									temp.Add(description);
 									temp.Add(tankIndex);
 									temp.Add(time);
 									temp.Add(date);
@@ -1693,11 +1693,11 @@ namespace CalbeVik
 								// +40. Row k takes the values of rows k, k+10, k+20, k+30 and
 								// k+40, e.g. k = 2 reads rows 2, 12, 22, 32 and 42, so the group
 								// needs at least 50 rows; time is printed before date.
-								List<List<string>> rearranged_Pump_Rows = new List<List<string>>();
+								List<List<string>> rearranged_Alarm_Rows = new List<List<string>>();
 								for (int k = 0; k < 10; k++)
 								{
 									List<string> temp = new List<string>();
-									string earliDate = this.HisGroupsPrintData[this.PrintHisGroupNumber].Columns[k][0];
+									string description = this.HisGroupsPrintData[this.PrintHisGroupNumber].Columns[k][0];
 									string alarmCode = this.HisGroupsPrintData[this.PrintHisGroupNumber].Columns[k][1];
 									string date = this.HisGroupsPrintData[this.PrintHisGroupNumber].Columns[k + 10][1];
 									string time = this.HisGroupsPrintData[this.PrintHisGroupNumber].Columns[k + 20][1];
@@ -1709,28 +1709,28 @@ namespace CalbeVik
 									date = timeTranslation.monthDayConverter(date);
 
 
-									temp.Add(earliDate);
+									temp.Add(description);
 									temp.Add(alarmCode);
 									temp.Add(time);
 									temp.Add(date);
 									temp.Add(alarmStartPoint);
 									temp.Add(alarmPeakPoint);
 
-									rearranged_Pump_Rows.Add(temp);
+									rearranged_Alarm_Rows.Add(temp);
 
 								}
 
 								// find baseline columnwidths for all possible columns, we'll use this data for the rest of the rows to ensure they all line up
 								// not exactly efficient but it works!
 								List<List<float>> allColumnWidths = new List<List<float>>();
-								foreach (List<string> row in rearranged_Pump_Rows)
+								foreach (List<string> row in rearranged_Alarm_Rows)
 								{
 										allColumnWidths.Add(ColumnWidths(row, g, PrintFont));
 								}
 								PrintGroupColumnWidthsD = MinColumnWidths(allColumnWidths);
 								allColumnWidths.Clear();
 
-								foreach (List<string> row in rearranged_Pump_Rows)
+								foreach (List<string> row in rearranged_Alarm_Rows)
 								{
 									float colLeft = e.MarginBounds.Left * 1.5f;
 

@@ -123,12 +123,12 @@ namespace CalbeVik
 
                     // Looks up the item definitions for the version that was read. Only persistent
                     // items missing from the environment get a fresh default item.
-                    D4AItemDef differences = D4AItemDef.GetItemDef(Environment.ItemDef.Version);
-                    foreach (String itemname in differences.GetItemNames())
+                    D4AItemDef itemDef = D4AItemDef.GetItemDef(Environment.ItemDef.Version);
+                    foreach (String itemname in itemDef.GetItemNames())
                     {
-                        if ((Environment.HasItem(itemname) == false) && (differences.GetItem(itemname).Persistent==true))
+                        if ((Environment.HasItem(itemname) == false) && (itemDef.GetItem(itemname).Persistent==true))
                         {
-                            Environment.PutItem(differences.GetNewItem(itemname));
+                            Environment.PutItem(itemDef.GetNewItem(itemname));
                         }
                     }
                     DialogResult = DialogResult.OK;
