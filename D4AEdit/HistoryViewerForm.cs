@@ -118,15 +118,13 @@ namespace CalbeVik
                 oldRow.ContextMenuStrip.Dispose();
             HistoryGridView.Rows.Clear();
 
-            List<string[]> temp = new List<string[]>();
 
 
             IEnumerable<string> item_name = D4ACatalogs.GeneratehisItemList(HistoryTreeView.SelectedNode.Name, "", File.ItemDef);
             IEnumerable<D4AItem> items;
 
             // Leaf nodes and local sources read items through File itself. Only a group node on a
-            // non-local source reads from File.ItemDef, which then has to be a D4AItemSet or the
-            // cast throws. The same flag is passed to each row builder.
+            // non-local source reads from File.ItemDef. The same flag is passed to each row builder.
             bool local_mode = (File.Local || HistoryTreeView.SelectedNode.Nodes.Count == 0);
 
             if (local_mode)
@@ -135,7 +133,7 @@ namespace CalbeVik
             }
             else
             {
-                items = ((D4AItemSet)File.ItemDef).GetItems(item_name, D4AOp.NullProgressCallback);
+                items = File.ItemDef.GetItems(item_name, D4AOp.NullProgressCallback);
             }
 
             foreach (var item in items)
@@ -680,7 +678,7 @@ namespace CalbeVik
                     // entries.
                     if (ConsumptionItem.Description[12] == '2')
                     {
-                        short sequence = Convert.ToInt16(ConsumptionItem.Description.Substring(22, ConsumptionItem.Description.Length - 22).ToString());
+                        short sequence = Convert.ToInt16(ConsumptionItem.Description.Substring(22, ConsumptionItem.Description.Length - 22));
 
 
                         for (int i = sequence; i < 14; i++)

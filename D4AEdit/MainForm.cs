@@ -48,7 +48,7 @@ namespace CalbeVik
 		/// is loaded from it at startup and saved back after every open, save-as or recent-file
 		/// pick.
 		/// </summary>
-		private const string RecentFilesRegKey = @"SOFTWARE\WelneRio\BMU Edit\Recent Files";	// INCLUDES slash at beginning but NOT at end
+		private const string RecentFilesRegKey = @"SOFTWARE\WelneRio\BMU Edit\Recent Files";
 
 		/// <summary>
 		/// Static so the FUF property can hand out the first-use form last shown by
@@ -270,17 +270,16 @@ namespace CalbeVik
 			// The form, the group tree and the search box all get the same help topic, so F1
 			// anywhere on them opens the overview page of the help file beside the executable.
 			helpProvider1.HelpNamespace = sUrl;
-			object oURL = new object();
-			oURL = "overview.html";
+			string oURL = "overview.html";
 
 			helpProvider1.SetHelpNavigator(this, HelpNavigator.Topic);
-			helpProvider1.SetHelpKeyword(this, (String)oURL);
+			helpProvider1.SetHelpKeyword(this, oURL);
 			
 			helpProvider1.SetHelpNavigator(treeViewGroups, HelpNavigator.Topic);
-			helpProvider1.SetHelpKeyword(treeViewGroups, (String)oURL);
+			helpProvider1.SetHelpKeyword(treeViewGroups, oURL);
 
 			helpProvider1.SetHelpNavigator(textBoxSearch, HelpNavigator.Topic);
-			helpProvider1.SetHelpKeyword(textBoxSearch, (String)oURL);
+			helpProvider1.SetHelpKeyword(textBoxSearch, oURL);
 
 			// Disable controls until file data available
 			EnablingPropStartup();
@@ -347,8 +346,7 @@ namespace CalbeVik
 				{
 						// ReadLine returns null on an empty file, so the comparison below fails
 						// and no form appears.
-						String line = sr.ReadLine();
-						startPref = line;
+						startPref = sr.ReadLine();
 				}
 
 				//check the contents of file to find out
@@ -824,7 +822,6 @@ namespace CalbeVik
 			// Refresh forces PictureBox1_Paint to redraw with the new currentTankTypeItem.
 			pictureBox1.Refresh();
 			
-			string tankSelected = treeViewGroups.SelectedNode.Name;
 			// The computed full volume is read from the grid and shown in label3. Convert.ToInt32
 			// needs integer text here, and the Multiplier flag is set above 30000, e.g. "42000"
 			// sets it and "30000" clears it.
@@ -1239,9 +1236,7 @@ namespace CalbeVik
 
 				D4ACatalogs.GetGroupsPrintData(File);
 
-				Rectangle workingArea = SystemInformation.WorkingArea;
-				int screenHeight = workingArea.Height;
-				int screenWidth = SystemInformation.WorkingArea.Width;
+				int screenHeight = SystemInformation.WorkingArea.Height;
 
 				int height = screenHeight - screenHeight / 25;
 
@@ -1375,8 +1370,7 @@ namespace CalbeVik
 				// line up on all pages.
 				PrintGroupColumnWidths = MinColumnWidths(allColumnWidths);
 				allColumnWidths.Clear();
-				List<string> data = new List<string>(new string[]{""});
-				allColumnWidths.Add(ColumnWidths(data, g, PrintHeaderFontSmall));
+				allColumnWidths.Add(ColumnWidths(new string[]{""}, g, PrintHeaderFontSmall));
 				PrintHistoryColumnWidths = MinColumnWidths(allColumnWidths);
 				allColumnWidths.Clear();
 
@@ -2199,7 +2193,6 @@ namespace CalbeVik
 				ClearStickChart(t);
 
 				double incremental;
-				ushort index = 0;
 
                 //number of measurements
 				ushort i;
@@ -2218,9 +2211,9 @@ namespace CalbeVik
                 //row capture
 				for (i = 0; i <= t.numParams; i++)
 				{
-					// index stays 0, so points are written from StCh[0] up to StCh[numParams], one
-					// more entry than numParams.
-					t.StCh[index + i] = incremental;
+					// Points are written from StCh[0] up to StCh[numParams], one more entry than
+					// numParams.
+					t.StCh[i] = incremental;
 					incremental = incremental + t.DIs;
 				}
 				
@@ -2237,7 +2230,6 @@ namespace CalbeVik
 		/// </summary>
 		private void ClearStickChart(tank t)
 		{
-			UInt16 NoElements = Convert.ToUInt16(t.StCh[0]);
 			for (ushort i = 0; i < t.numParams; i++)
 				t.StCh[i] = 32000;
 		}

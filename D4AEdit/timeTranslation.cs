@@ -202,16 +202,15 @@ namespace CalbeVik
             } else if ((Desc[12]) == '2') {
                     // Here the offset is everything from index 22 to the end, so it may have
                     // several digits.
-                    offset = Convert.ToInt16(Desc.Substring(22, Desc.Length - 22).ToString());
+                    offset = Convert.ToInt16(Desc.Substring(22, Desc.Length - 22));
             } else {
                     offset = Convert.ToInt16((Desc[16]).ToString());
             }
             // Example: an offset of 3 gives the calendar day three days before lcd, with the time
             // dropped, as a short-date string.
-            DateTime newd = lcd.AddDays(-Convert.ToDouble(offset)).Date;
-            string nextDay = newd.ToString("d");
+            DateTime newd = lcd.AddDays(-offset).Date;
 
-            return nextDay;
+            return newd.ToString("d");
         }
 
         public static string lastSunday(string Desc)
@@ -271,15 +270,14 @@ namespace CalbeVik
                     offset = Convert.ToInt16((Desc[16]).ToString());
                 }
             } else if ((Desc[12]) == '2') {
-                    offset = Convert.ToInt16(Desc.Substring(22, Desc.Length - 22).ToString());
+                    offset = Convert.ToInt16(Desc.Substring(22, Desc.Length - 22));
             } else {
                     offset = Convert.ToInt16((Desc[16]).ToString());
             }
             // The offset counts weeks, with 1 meaning lcd's own week. Offset 1 keeps that Sunday,
             // offset 3 moves 14 days earlier, and offset 0 gives the following Sunday.
-            sundayd = sundayd.AddDays(-((Convert.ToDouble(offset) - 1) * 7));
-            string lastSunday = sundayd.ToString("d");
-            return lastSunday;
+            sundayd = sundayd.AddDays(-((offset - 1) * 7));
+            return sundayd.ToString("d");
         }
      }
 }
