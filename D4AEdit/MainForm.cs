@@ -2086,8 +2086,8 @@ namespace CalbeVik
 		private void button1_Click(object sender, EventArgs e)
 		{
 
-			List<string> curVal = new List<string>();
-			List<string> baseVal = new List<string>();
+			List<string> tank1Values = new List<string>();
+			List<string> tank2Values = new List<string>();
 
 			D4AItem tankSpg = File.GetItem("eVdTANK1SpecificGravity"); //specific gravity of first tank
 			D4AItem tankSpg2 = File.GetItem("eVdTANK2SpecificGravity");//specific gravity of second tank
@@ -2095,75 +2095,75 @@ namespace CalbeVik
 			D4AItem tankStrikerHeight = File.GetItem("eVdTANK1StrikerHeight");
 			D4AItem tank2StrikerHeight = File.GetItem("eVdTANK2StrikerHeight");
 			
-			string check1, check2, check3, check4, check5;
+			string fullDepth1, volumeAtFullDepth1, stickInchesDiff1, specificGravity1, strikerHeight1;
 			string active;
-			string check2p1, check2p2, check2p3, check2p4, check2p5;
+			string fullDepth2, volumeAtFullDepth2, stickInchesDiff2, specificGravity2, strikerHeight2;
 			string active2;
 
 			if (File.GetItem("eVsTANK1Type").GetValueDisplayString() == "Custom Stick Chart")
 			{
 				active = "0";
-				check1 = File.GetItem("eVdTANK1FullDepth").GetValueDisplayString();
-				check2 = File.GetItem("eVdTANK1VolumeAtFullDepth").GetValueDisplayString();
-				check3 = File.GetItem("eVdTANK1StickInchesDiff").GetValueDisplayString();
+				fullDepth1 = File.GetItem("eVdTANK1FullDepth").GetValueDisplayString();
+				volumeAtFullDepth1 = File.GetItem("eVdTANK1VolumeAtFullDepth").GetValueDisplayString();
+				stickInchesDiff1 = File.GetItem("eVdTANK1StickInchesDiff").GetValueDisplayString();
 
 				//specific gravity
-				check4 = tankSpg.GetValueDisplayString();			
+				specificGravity1 = tankSpg.GetValueDisplayString();			
 				
-				check5 = tankStrikerHeight.GetValueDisplayString();
+				strikerHeight1 = tankStrikerHeight.GetValueDisplayString();
 			}
 			else
 			{
 				active = "1";
-				check1 = null;
-				check2 = null;
-				check3 = null;
-				check4 = null;
-				check5 = null;
+				fullDepth1 = null;
+				volumeAtFullDepth1 = null;
+				stickInchesDiff1 = null;
+				specificGravity1 = null;
+				strikerHeight1 = null;
 
 			}
 		
 			if (File.GetItem("eVsTANK2Type").GetValueDisplayString() == "Custom Stick Chart")
 			{
 				active2 = "0";
-				check2p1 = File.GetItem("eVdTANK2FullDepth").GetValueDisplayString();
-				check2p2 = File.GetItem("eVdTANK2VolumeAtFullDepth").GetValueDisplayString();
-				check2p3 = File.GetItem("eVdTANK2StickInchesDiff").GetValueDisplayString();
+				fullDepth2 = File.GetItem("eVdTANK2FullDepth").GetValueDisplayString();
+				volumeAtFullDepth2 = File.GetItem("eVdTANK2VolumeAtFullDepth").GetValueDisplayString();
+				stickInchesDiff2 = File.GetItem("eVdTANK2StickInchesDiff").GetValueDisplayString();
 
 				//specific gravity
-				check2p4 = tankSpg2.GetValueDisplayString();
+				specificGravity2 = tankSpg2.GetValueDisplayString();
 				
-				check2p5 = tank2StrikerHeight.GetValueDisplayString();
+				strikerHeight2 = tank2StrikerHeight.GetValueDisplayString();
 			}
 			else
 			{
 				active2 = "1";
-				check2p1 = null;
-				check2p2 = null;
-				check2p3 = null;
-				check2p4 = null;
-				check2p5 = null;
+				fullDepth2 = null;
+				volumeAtFullDepth2 = null;
+				stickInchesDiff2 = null;
+				specificGravity2 = null;
+				strikerHeight2 = null;
 			}
 
 			// The tank constructor receives these six entries by position, so their order must
 			// stay as listed.
-			curVal.Add(check1);
-			curVal.Add(check2);
-			curVal.Add(check3);
-			curVal.Add(check4);
-			curVal.Add(check5);
-			curVal.Add(active);
-			baseVal.Add(check2p1);
-			baseVal.Add(check2p2);
-			baseVal.Add(check2p3);
-			baseVal.Add(check2p4);
-			baseVal.Add(check2p5);
-			baseVal.Add(active2);
+			tank1Values.Add(fullDepth1);
+			tank1Values.Add(volumeAtFullDepth1);
+			tank1Values.Add(stickInchesDiff1);
+			tank1Values.Add(specificGravity1);
+			tank1Values.Add(strikerHeight1);
+			tank1Values.Add(active);
+			tank2Values.Add(fullDepth2);
+			tank2Values.Add(volumeAtFullDepth2);
+			tank2Values.Add(stickInchesDiff2);
+			tank2Values.Add(specificGravity2);
+			tank2Values.Add(strikerHeight2);
+			tank2Values.Add(active2);
 
             if (active == "0" || active2 == "0")
 			{
-				tank tank1 = new tank(curVal);
-				tank tank2 = new tank(baseVal);
+				tank tank1 = new tank(tank1Values);
+				tank tank2 = new tank(tank2Values);
 
 				int pOut1 = CreateStickChart(tank1);
 				int pOut2 = CreateStickChart(tank2);
