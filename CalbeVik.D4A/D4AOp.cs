@@ -696,10 +696,10 @@ namespace CalbeVik
 			{
 				int day = bcd(date.Day);
 				int year = bcd(date.Year - 2000);
-				int hour = date.Hour * 60 + date.Minute;
-				int min = hour / 100;
-				hour = bcd(hour % 100);
-				result = string.Format("{0:X1}{1:X2}{2:X2}{3:X1}{4:X2}", date.Month, day, year, min, hour);
+				int minutes = date.Hour * 60 + date.Minute;
+				int minuteHundreds = minutes / 100;
+				minutes = bcd(minutes % 100);
+				result = string.Format("{0:X1}{1:X2}{2:X2}{3:X1}{4:X2}", date.Month, day, year, minuteHundreds, minutes);
 			}
 
 			return result;

@@ -16,10 +16,10 @@ namespace CalbeVik
             Boolean inputCheck = false;
             List<D4AItem> inputCheckPriority = new List<D4AItem>();
             List<D4AItem> inputCheckChannelTank = new List<D4AItem>();
-            int iPri = 0;
-            int iSec = 0;
-            int iA = 0;
-            int iB = 0;
+            int primaryA = 0;
+            int primaryB = 0;
+            int secondaryA = 0;
+            int secondaryB = 0;
 
             for (int x = 1; x <= 6; x++)
             {
@@ -37,17 +37,17 @@ namespace CalbeVik
                 // Matching compares the exact display strings, so any other wording or case is not
                 // counted.
                 if (iCPriority == "PRIMARY" && iCChTank == "TANK A" || iCPriority == "PRIMARY" && iCChTank == "TANK 1")
-                    iPri = iPri + 1;
+                    primaryA = primaryA + 1;
                 if (iCPriority == "PRIMARY" && iCChTank == "TANK B" || iCPriority == "PRIMARY" && iCChTank == "TANK 2")
-                    iSec = iSec + 1;
+                    primaryB = primaryB + 1;
                 if (iCPriority == "SECONDARY" && iCChTank == "TANK A" || iCPriority == "SECONDARY" && iCChTank == "TANK 1")
-                    iA = iA + 1;
+                    secondaryA = secondaryA + 1;
                 if (iCPriority == "SECONDARY" && iCChTank == "TANK B" || iCPriority == "SECONDARY" && iCChTank == "TANK 2")
-                    iB = iB + 1;
+                    secondaryB = secondaryB + 1;
             }
             // Counts of one or zero are fine; a second input on the same combination is a
             // conflict.
-            if (iPri > 1 || iA > 1 || iSec > 1 || iB > 1)
+            if (primaryA > 1 || secondaryA > 1 || primaryB > 1 || secondaryB > 1)
             {
                 inputCheck = true;
             }
