@@ -178,8 +178,7 @@ namespace CalbeVik
         /// </summary>
         public List<string> GetAvailableSwitches()
         {
-            List<string> list = new List<string>();
-            return list;
+            return new List<string>();
         }
 
         private List<int> EnumerateAddresses(int start, int length) {

@@ -30,9 +30,8 @@ namespace CalbeVik
 		{
 			if (readAll)
 			{
-				D4AItemEnvironment tmpenv = new D4AItemEnvironment(conn.ItemDef);
 				List<string> paramNames = new List<string>();
-				foreach (D4AItem item in tmpenv.ItemDef.GetAllItems())
+				foreach (D4AItem item in conn.ItemDef.GetAllItems())
 				{
 					if (item.Persistent)
 					{
@@ -133,8 +132,6 @@ namespace CalbeVik
 		public static D4AItemEnvironment ReadEnvironmentFromD4A(IEnumerable<string> names, D4AConnection conn, ProgressReportCallback callback)
 		{
 			D4AItemEnvironment env = new D4AItemEnvironment(conn.ItemDef);
-
-			D4AItemDef def = env.ItemDef;
 
 			env.PutItems(conn.GetItems(names, callback), NullProgressCallback);
 
@@ -324,7 +321,6 @@ namespace CalbeVik
 
             //keep tack of created items
 			List<string> NewItemsCreated = new List<string>();
-			List<string> OldItemsUsed = new List<string>();
 
             //keep track of error parameters
 			List<string> NoErrorItems = new List<string>();
@@ -578,8 +574,7 @@ namespace CalbeVik
         public static double getRevisionnumber(D4AItemSource source)
         {
             D4AItem item = source.GetItem("eVvdCodeVersion");
-            double version= Convert.ToDouble(item.GetValueDisplayString());
-            return version;
+            return Convert.ToDouble(item.GetValueDisplayString());
         }
 
  

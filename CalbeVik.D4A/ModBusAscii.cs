@@ -464,9 +464,7 @@ namespace CalbeVik
 		/// <returns>State of the coil, either 0x0000 or 0xFF00</returns>
 		public UInt16 ReadCoil(int nCoilAdd)
 		{
-			UInt16 rsp;
-			rsp = ReadCoils(nCoilAdd,1)[0];
-			return rsp;
+			return ReadCoils(nCoilAdd,1)[0];
 		}
 
 		/// <summary>
@@ -517,7 +515,6 @@ namespace CalbeVik
 		/// <returns>Returns the number of coils set by the device(generally 0 or 1)</returns>
 		public int SetCoil(int addr, UInt16[] coils)
 		{
-			int SetCoil = 0;
 			addr += _nCoilAddAdj; // this sets up for the API function that need a dataaddress where 0x000D is coil with dataaddress 0x000C (Address - 1 --> to get dataAddress) so 13 - 1 = 12(firstCoil:Addr) in dec
 
 			if (addr < 0 || addr > (_nMaxAdd))
@@ -551,9 +548,7 @@ namespace CalbeVik
 			if (inp[0] > 128)
 				throw new ModBusException(inp[1]);
 				
-			SetCoil = 1;
-
-			return SetCoil;	
+			return 1;	
 		}
 		
 		/// <summary>
@@ -614,9 +609,7 @@ namespace CalbeVik
 		/// <returns></returns>
 		public UInt16 ReadRegister(int addr)
 		{
-			UInt16 rsp = 0;
-			rsp = ReadRegisters(addr,1)[0];
-			return rsp;
+			return ReadRegisters(addr,1)[0];
 		}
 		
 		/// <summary>

@@ -71,8 +71,7 @@ namespace CalbeVik
                         obj = new ItemExpression(tok);
                         break;
                     case TokenType.UnaryOp:
-                        Rule arg = st.Pop();
-                        obj = new UnaryExpression(tok, arg);
+                        obj = new UnaryExpression(tok, st.Pop());
                         break;
                     case TokenType.BinaryOp:
                         Rule rhs = st.Pop();

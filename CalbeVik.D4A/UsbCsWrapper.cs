@@ -233,7 +233,7 @@ namespace CalbeVik
         {
             List<byte> yIn = new List<byte>();
             uint dwBytesRead;
-            byte yByte = (byte)0;
+            byte yByte = 0;
             // The status returned by FT_Read is ignored; only a zero byte count ends the loop with
             // TimeoutException. The returned line includes the LF.
             while (yByte != 0x0A)

@@ -41,12 +41,10 @@ namespace CalbeVik
 
         public uint WriteToPort(byte[] yOut)
         {
-            uint dwBytesWritten = 0;
             /* Write to the port */
             m_serialPort.Write(yOut, 0, yOut.Length);
             // SerialPort.Write returns nothing, so the full length is reported as written.
-            dwBytesWritten = (uint)yOut.Length;
-            return dwBytesWritten;
+            return (uint)yOut.Length;
         }
 
         /*
@@ -56,7 +54,7 @@ namespace CalbeVik
         {
             List<byte> yIn = new List<byte>();
 
-            byte yByte = (byte)0;
+            byte yByte = 0;
             // Reads one byte at a time until LF; the LF is included in the result, and a timeout
             // discards any partial line.
             while (yByte != 0x0A)
