@@ -481,7 +481,7 @@ namespace CalbeVik
 			if (count <= 0)
 				throw new ArgumentOutOfRangeException("count", "Count must be a positive integer");
 				
-			if (addr < 0 || addr > (_nMaxAdd))
+			if (addr < _nMinAdd || addr > (_nMaxAdd))
 				throw new ArgumentOutOfRangeException("addr", "Address must be a within the legal range for ModBus addresses");
             
             byte[] FormattedReq;
@@ -517,7 +517,7 @@ namespace CalbeVik
 		{
 			addr += _nCoilAddAdj; // this sets up for the API function that need a dataaddress where 0x000D is coil with dataaddress 0x000C (Address - 1 --> to get dataAddress) so 13 - 1 = 12(firstCoil:Addr) in dec
 
-			if (addr < 0 || addr > (_nMaxAdd))
+			if (addr < _nMinAdd || addr > (_nMaxAdd))
 				throw new ArgumentOutOfRangeException("addr", "Address must be a within the legal range for ModBus addresses");
 			
             List<Byte> FuncArray = new List<Byte>();
@@ -568,7 +568,7 @@ namespace CalbeVik
 			if (count <= 0)
 				throw new ArgumentOutOfRangeException("count", "Count must be a positive integer");
 				
-			if (addr < 0 || addr > (_nMaxAdd))
+			if (addr < _nMinAdd || addr > (_nMaxAdd))
 				throw new ArgumentOutOfRangeException("addr", "Address must be a within the legal range for ModBus addresses");
 
             List<Byte> FuncArray = new List<Byte>();
@@ -626,7 +626,7 @@ namespace CalbeVik
 			if (count <= 0)
 				throw new ArgumentOutOfRangeException("count", "Count must be a positive integer");
 				
-			if (addr < 0 || addr > (_nMaxAdd))
+			if (addr < _nMinAdd || addr > (_nMaxAdd))
 				throw new ArgumentOutOfRangeException("addr", "Address must be a within the legal range for ModBus addresses");
 	
 			List<Byte> u8AduAsc = new List<Byte>();
@@ -666,7 +666,7 @@ namespace CalbeVik
 			int nRetRegSet = 0;
 			addr += _nRegAddAdj;
 			
-			if (addr < 0 || addr > (_nMaxAdd))
+			if (addr < _nMinAdd || addr > (_nMaxAdd))
 				throw new ArgumentOutOfRangeException("addr", "Address must be a within the legal range for ModBus addresses");
             
             List<Byte> FuncArray = new List<Byte>();
@@ -696,7 +696,7 @@ namespace CalbeVik
             int count = regs.Length;
             addr += _nRegAddAdj;
 			
-			if (addr < 0 || addr > (_nMaxAdd))
+			if (addr < _nMinAdd || addr > (_nMaxAdd))
 				throw new ArgumentOutOfRangeException("addr", "Address must be a within the legal range for ModBus addresses");
 
             List<Byte> FuncArray = new List<Byte>();
