@@ -66,7 +66,6 @@ namespace CalbeVik
         {
             // Each item reference yields its name once.
             yield return ItemName;
-            yield break;
         }
 
 

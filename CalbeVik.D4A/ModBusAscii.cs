@@ -12,9 +12,7 @@ namespace CalbeVik
         private const int _nCoilAddAdj			= -1;			// Coil address = Adjressed Address(minus 1)
         private const int _nRegAddAdj			=  -40001;		// Regester Address = typical addr + (-40001)
 
-        /// <summary>
         // Modbus function codes
-        /// </summary>
         private const byte _FuncReadCoils		= 0x01;
         private const byte _FuncReadRegs		= 0x03;
         private const byte _FuncWriteCoil		= 0x05;
