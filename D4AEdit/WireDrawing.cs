@@ -2,7 +2,7 @@
  * Turns the controller's configured input channels and its relay, analog and fill-alarm outputs
  * into a letter-size wiring page. setSource reads ten input channels (three items each) and nine
  * output items from a D4AItemSource into parallel string lists. OnDraw calls checkSource, which
- * may clear the Draw flag, then setupWS, which records a metafile of a base layout plus
+ * may clear the Draw flag, then setupWS, which draws a bitmap of a base layout plus
  * per-channel and per-relay graphics and saves it as a bitmap under the roaming application-data
  * folder; for layout 0 it also rebuilds that bitmap with a legend. OnDraw then paints the bitmap
  * matching the parent's Tag. setSource must run before the first draw, since setupWS indexes its
@@ -263,7 +263,7 @@ namespace CalbeVik
         /// <summary>
         /// Renders layout 0 (analog input channels on the first base layout) or layout 1 (digital
         /// inputs, relays, fill-alarm model, optional D3 graphic, communication wiring and legend
-        /// on the second base layout) into a metafile and saves it as a bitmap. Layout 0 is then
+        /// on the second base layout) into a bitmap and saves it. Layout 0 is then
         /// rebuilt at 5/6 scale with a legend into a second bitmap. Any other number matches no
         /// case and saves a blank white page under the layout 1 file name.
         /// </summary>
@@ -279,7 +279,7 @@ namespace CalbeVik
 
                 int width = 2550; // 8.5 inches x 300 dots per inch
                 int height = 3300; // 11 inches x 300 dots per inch
-                Rectangle imageSize = new Rectangle(0, 0, width, height);  // Used in MetaFile class
+                Rectangle imageSize = new Rectangle(0, 0, width, height);
 
                 // WSL1 slots for analog channels 1–6 (indices 0–5). All are the same size and step
                 // down the page by about 375–387 pixels (−27, 360, 735, 1116, 1497, 1881), so
@@ -343,17 +343,17 @@ namespace CalbeVik
 
                 #endregion
 
-                #region Create MetaFile and Graphics
+                #region Create Bitmap and Graphics
 
                 // Receives the whole page. A bitmap of the frame size is drawn on directly, since
                 // libgdiplus (Mono) records nothing into a Metafile and cannot save one.
-                Bitmap mf = new Bitmap(imageSize.Width, imageSize.Height);
+                Bitmap pageBitmap = new Bitmap(imageSize.Width, imageSize.Height);
 
                 Size size = new Size(1, 1);
                 Graphics graphic;
-                // Graphics.FromImage draws each call into mf; the graphics is disposed at the end
-                // of the using block below, which is why mf.Save only comes after that block.
-                graphic = Graphics.FromImage(mf); // Paint images
+                // Graphics.FromImage draws each call into pageBitmap; the graphics is disposed at the end
+                // of the using block below, which is why pageBitmap.Save only comes after that block.
+                graphic = Graphics.FromImage(pageBitmap); // Paint images
 
                 #endregion
 
@@ -521,7 +521,7 @@ namespace CalbeVik
 
                     graphic.Clear(Color.White); // Clears graphic with out this and new drawing will ride over old drawing.
                     // Default one-pixel black pen shared by every connector and legend line on the
-                    // metafile page.
+                    // page.
                     Pen blackPen = new Pen(Color.Black); // Use to sketch the system
 
                     // Only 0 and 1 have cases; any other value leaves the cleared white page,
@@ -2402,11 +2402,11 @@ namespace CalbeVik
                             graphic.DrawImage(img108, msendf);
                             // Four items read straight from SourceEnv; GetInt16Val(0) non-zero on
                             // any one of them is enough to draw img109.
-                            var x = SourceEnv.GetItem("eVsTANKMidnightPrint");
-                            var y = SourceEnv.GetItem("eVsTANKPrintDelivery");
-                            var z = SourceEnv.GetItem("eVsTANKPrintAlarm");
-                            var b = SourceEnv.GetItem("eVsTANKPrintSunday");
-                            if ((x.GetInt16Val(0) != 0) || (y.GetInt16Val(0) != 0) || (z.GetInt16Val(0) != 0) || (b.GetInt16Val(0) != 0))
+                            var midnightPrint = SourceEnv.GetItem("eVsTANKMidnightPrint");
+                            var deliveryPrint = SourceEnv.GetItem("eVsTANKPrintDelivery");
+                            var alarmPrint = SourceEnv.GetItem("eVsTANKPrintAlarm");
+                            var sundayPrint = SourceEnv.GetItem("eVsTANKPrintSunday");
+                            if ((midnightPrint.GetInt16Val(0) != 0) || (deliveryPrint.GetInt16Val(0) != 0) || (alarmPrint.GetInt16Val(0) != 0) || (sundayPrint.GetInt16Val(0) != 0))
                             {
                                 graphic.DrawImage(img109, msend2);
                                 graphic.DrawImage(img109, msend2f);
@@ -2488,15 +2488,15 @@ namespace CalbeVik
 
                 }
 
-                // Rasterises the finished recording to BMP, overwriting any earlier file. Writing
+                // Writes the finished page as BMP, overwriting any earlier file. Writing
                 // needs the file not to be held open, which OnDraw's using block ensures for the
                 // copy it loads.
-                mf.Save(path1, ImageFormat.Bmp);
-                mf.Dispose();
+                pageBitmap.Save(path1, ImageFormat.Bmp);
+                pageBitmap.Dispose();
 
                 #region WirePrintScreen Drawing Background
 
-                // Layout 0 carries no legend in its metafile. This block reads the saved bitmap
+                // Layout 0 carries no legend in its page. This block reads the saved bitmap
                 // back, shrinks it onto a fresh page and adds the legend, producing the b-file
                 // that OnDraw displays.
                 if (whichWireSchem == 0)
@@ -2509,25 +2509,25 @@ namespace CalbeVik
                     string path2 = null;
                     path2 = folderPath1 + "\\WelneRio\\wischem0b.bmp";
 
-                    // Loads the a-file just written by mf.Save, so the save must come first.
+                    // Loads the a-file just written by pageBitmap.Save, so the save must come first.
                     Bitmap bmpFF = new Bitmap(path11);
 
-                    // A fresh page of the same 2550 × 3300 size as the metafile frame.
+                    // A fresh page of the same 2550 × 3300 size as the page drawn above.
                     Bitmap bmpFF1 = new Bitmap(width, height);
 
                     Pen blackPen11 = new Pen(Color.Black); // Use to sketch the system
 
-                    using (Graphics thingsFF = Graphics.FromImage(bmpFF1))
+                    using (Graphics pageGraphics = Graphics.FromImage(bmpFF1))
                     {
 
-                        thingsFF.Clear(Color.White);
+                        pageGraphics.Clear(Color.White);
 
 
                         // Scaled to 5/6 with integer division and placed at x 250: a 2550 × 3300
                         // source becomes 2125 × 2750, spanning x 250–2375 and ending at y 2750,
                         // while the legend box below starts at y 2700.
                         var rectangleR = new Rectangle(250, 0, (bmpFF.Width * 5) / 6, (bmpFF.Height * 5) / 6);
-                        thingsFF.DrawImage(bmpFF, rectangleR);
+                        pageGraphics.DrawImage(bmpFF, rectangleR);
                         float fontSizeFF = 20.25F;
                         // Every legend element is placed relative to this anchor, so moving it
                         // moves the whole key.
@@ -2535,49 +2535,49 @@ namespace CalbeVik
 
                         // Solid sample from x 940 to 1190 at y 2800, 20 below the anchor, with its
                         // one-pixel shadow.
-                        thingsFF.DrawLine(blackPen11, (PointFF.X - 260), (PointFF.Y + 20), (PointFF.X - 10), (PointFF.Y + 20));
-                        thingsFF.DrawLine(blackPen11, (PointFF.X - 261), (PointFF.Y + 19), (PointFF.X - 11), (PointFF.Y + 19));
+                        pageGraphics.DrawLine(blackPen11, (PointFF.X - 260), (PointFF.Y + 20), (PointFF.X - 10), (PointFF.Y + 20));
+                        pageGraphics.DrawLine(blackPen11, (PointFF.X - 261), (PointFF.Y + 19), (PointFF.X - 11), (PointFF.Y + 19));
 
-                        DrawText(thingsFF, " = Factory Wiring", "Microsoft Sans Serif", fontSizeFF, FontStyle.Bold, Brushes.Black, PointFF);
+                        DrawText(pageGraphics, " = Factory Wiring", "Microsoft Sans Serif", fontSizeFF, FontStyle.Bold, Brushes.Black, PointFF);
 
                         // Dashed sample at y 2870 with the same 62-pixel dashes and 31-pixel gaps
                         // as layout 1: 940–1002, 1033–1095, 1126–1188.
-                        thingsFF.DrawLine(blackPen11, (PointFF.X - 260), (PointFF.Y + 90), (PointFF.X - 198), (PointFF.Y + 90));
-                        thingsFF.DrawLine(blackPen11, (PointFF.X - 261), (PointFF.Y + 89), (PointFF.X - 199), (PointFF.Y + 89));
-                        thingsFF.DrawLine(blackPen11, (PointFF.X - 167), (PointFF.Y + 90), (PointFF.X - 105), (PointFF.Y + 90));
-                        thingsFF.DrawLine(blackPen11, (PointFF.X - 168), (PointFF.Y + 89), (PointFF.X - 106), (PointFF.Y + 89));
-                        thingsFF.DrawLine(blackPen11, (PointFF.X - 74), (PointFF.Y + 90), (PointFF.X - 12), (PointFF.Y + 90));
-                        thingsFF.DrawLine(blackPen11, (PointFF.X - 75), (PointFF.Y + 89), (PointFF.X - 13), (PointFF.Y + 89));
+                        pageGraphics.DrawLine(blackPen11, (PointFF.X - 260), (PointFF.Y + 90), (PointFF.X - 198), (PointFF.Y + 90));
+                        pageGraphics.DrawLine(blackPen11, (PointFF.X - 261), (PointFF.Y + 89), (PointFF.X - 199), (PointFF.Y + 89));
+                        pageGraphics.DrawLine(blackPen11, (PointFF.X - 167), (PointFF.Y + 90), (PointFF.X - 105), (PointFF.Y + 90));
+                        pageGraphics.DrawLine(blackPen11, (PointFF.X - 168), (PointFF.Y + 89), (PointFF.X - 106), (PointFF.Y + 89));
+                        pageGraphics.DrawLine(blackPen11, (PointFF.X - 74), (PointFF.Y + 90), (PointFF.X - 12), (PointFF.Y + 90));
+                        pageGraphics.DrawLine(blackPen11, (PointFF.X - 75), (PointFF.Y + 89), (PointFF.X - 13), (PointFF.Y + 89));
                         float fontSizeFF1 = 20.25F;
 
                         Point PointFF1 = new Point((PointFF.X), (PointFF.Y + 70));
 
-                        DrawText(thingsFF, " = Field Wiring 120VAC", "Microsoft Sans Serif", fontSizeFF1, FontStyle.Bold, Brushes.Black, PointFF1);
+                        DrawText(pageGraphics, " = Field Wiring 120VAC", "Microsoft Sans Serif", fontSizeFF1, FontStyle.Bold, Brushes.Black, PointFF1);
 
                         // Long-short-short-long sample at y 2940: 940–1023, 1039–1055, 1071–1087,
                         // 1107–1190.
-                        thingsFF.DrawLine(blackPen11, (PointFF.X - 260), (PointFF.Y + 160), (PointFF.X - 177), (PointFF.Y + 160));
-                        thingsFF.DrawLine(blackPen11, (PointFF.X - 261), (PointFF.Y + 159), (PointFF.X - 178), (PointFF.Y + 159));
-                        thingsFF.DrawLine(blackPen11, (PointFF.X - 161), (PointFF.Y + 160), (PointFF.X - 145), (PointFF.Y + 160));
-                        thingsFF.DrawLine(blackPen11, (PointFF.X - 162), (PointFF.Y + 159), (PointFF.X - 146), (PointFF.Y + 159));
-                        thingsFF.DrawLine(blackPen11, (PointFF.X - 129), (PointFF.Y + 160), (PointFF.X - 113), (PointFF.Y + 160));
-                        thingsFF.DrawLine(blackPen11, (PointFF.X - 130), (PointFF.Y + 159), (PointFF.X - 114), (PointFF.Y + 159));
-                        thingsFF.DrawLine(blackPen11, (PointFF.X - 93), (PointFF.Y + 160), (PointFF.X - 10), (PointFF.Y + 160));
-                        thingsFF.DrawLine(blackPen11, (PointFF.X - 94), (PointFF.Y + 159), (PointFF.X - 11), (PointFF.Y + 159));
+                        pageGraphics.DrawLine(blackPen11, (PointFF.X - 260), (PointFF.Y + 160), (PointFF.X - 177), (PointFF.Y + 160));
+                        pageGraphics.DrawLine(blackPen11, (PointFF.X - 261), (PointFF.Y + 159), (PointFF.X - 178), (PointFF.Y + 159));
+                        pageGraphics.DrawLine(blackPen11, (PointFF.X - 161), (PointFF.Y + 160), (PointFF.X - 145), (PointFF.Y + 160));
+                        pageGraphics.DrawLine(blackPen11, (PointFF.X - 162), (PointFF.Y + 159), (PointFF.X - 146), (PointFF.Y + 159));
+                        pageGraphics.DrawLine(blackPen11, (PointFF.X - 129), (PointFF.Y + 160), (PointFF.X - 113), (PointFF.Y + 160));
+                        pageGraphics.DrawLine(blackPen11, (PointFF.X - 130), (PointFF.Y + 159), (PointFF.X - 114), (PointFF.Y + 159));
+                        pageGraphics.DrawLine(blackPen11, (PointFF.X - 93), (PointFF.Y + 160), (PointFF.X - 10), (PointFF.Y + 160));
+                        pageGraphics.DrawLine(blackPen11, (PointFF.X - 94), (PointFF.Y + 159), (PointFF.X - 11), (PointFF.Y + 159));
                         float fontSizeFF2 = 20.25F;
                         Point PointFF2 = new Point((PointFF.X), (PointFF.Y + 140));
-                        DrawText(thingsFF, " = Field Wiring LOW VOLTAGE", "Microsoft Sans Serif", fontSizeFF2, FontStyle.Bold, Brushes.Black, PointFF2);
+                        DrawText(pageGraphics, " = Field Wiring LOW VOLTAGE", "Microsoft Sans Serif", fontSizeFF2, FontStyle.Bold, Brushes.Black, PointFF2);
 
                         // Box (890, 2700, 750, 300) ends at y 3000, inside the 3300-pixel page;
                         // the title goes at y 2600, again 100 above the box top.
                         Rectangle keyFF = new Rectangle((PointFF.X - 310), (PointFF.Y - 80), 750, 300);
-                        thingsFF.DrawRectangle(blackPen11, keyFF);
+                        pageGraphics.DrawRectangle(blackPen11, keyFF);
                         float fontSizeFF3 = 24.25F;
 
                         Point PointFF3 = new Point((PointFF.X), (PointFF.Y - 180));
-                        DrawText(thingsFF, "Key", "Microsoft Sans Serif", fontSizeFF3, FontStyle.Bold, Brushes.Black, PointFF3);
+                        DrawText(pageGraphics, "Key", "Microsoft Sans Serif", fontSizeFF3, FontStyle.Bold, Brushes.Black, PointFF3);
 
-                        // Saved while thingsFF is still open; this is the file OnDraw shows for
+                        // Saved while pageGraphics is still open; this is the file OnDraw shows for
                         // layout 0.
                         bmpFF1.Save(path2, ImageFormat.Bmp);
                     }
