@@ -157,18 +157,15 @@ namespace CalbeVik
             // Relays 1–6 become indices 0–5 of the returned list.
             for (Int32 i = 1; i <= 6; i++)
             {
-                D4AItem signal = source.GetItem("eVsTANKRout" + i + "Func");
-                current.Add(signal);
+                current.Add(source.GetItem("eVsTANKRout" + i + "Func"));
             }
             // The two 4-20 mA outputs become indices 6 and 7.
             for (Int32 k = 1; k <= 2; k++)
             {
-                D4AItem signal1 = source.GetItem("eVsTANK420maOutput" + k);
-                current.Add(signal1);
+                current.Add(source.GetItem("eVsTANK420maOutput" + k));
             }
             // The fill-alarm enumeration is the ninth and last item, index 8.
-            D4AItem signal11 = source.GetItem("eVsFillAlrmEnum");
-            current.Add(signal11);
+            current.Add(source.GetItem("eVsFillAlrmEnum"));
             return current;
         }
         /// <summary>
@@ -310,13 +307,6 @@ namespace CalbeVik
                 Rectangle imageSize16 = new Rectangle(-750, -300, 7900, 3100);
                 Rectangle imageSize17 = new Rectangle(-750, -70, 7900, 3100);
 
-                Rectangle imageSize21 = new Rectangle(-477, 0, 8000, 3500);
-                Rectangle imageSize31 = new Rectangle(-477, -15, 8000, 3500);
-                Rectangle imageSize51 = new Rectangle(-477, -75, 3300, 1665);
-                Rectangle imageSize71 = new Rectangle(-477, -75, 3300, 1665);
-                Rectangle imageSize81 = new Rectangle(-477, -75, 3300, 1665);
-                Rectangle imageSize91 = new Rectangle(-477, -75, 3300, 1665);
-
                 // The lists keep insertion order, and that order is the index every case uses;
                 // inserting or reordering a rectangle shifts the slot of every channel or relay
                 // after it.
@@ -349,7 +339,6 @@ namespace CalbeVik
                 // libgdiplus (Mono) records nothing into a Metafile and cannot save one.
                 Bitmap pageBitmap = new Bitmap(imageSize.Width, imageSize.Height);
 
-                Size size = new Size(1, 1);
                 Graphics graphic;
                 // Graphics.FromImage draws each call into pageBitmap; the graphics is disposed at the end
                 // of the using block below, which is why pageBitmap.Save only comes after that block.
@@ -360,14 +349,11 @@ namespace CalbeVik
                 using (graphic)
                 {
                     #region Get images from project resources
-                    List<Metafile> imgmf = new List<Metafile>();
                     // Each resource is a byte array wrapped in a MemoryStream and parsed as a
                     // metafile. All of them are loaded on every render, whichever layout is
                     // chosen.
                     Metafile r01fs_is = new Metafile(new MemoryStream(global::CalbeVik.Properties.Resources.FS_IS_Wiring_Layout));
                     Metafile r01fs = new Metafile(new MemoryStream(global::CalbeVik.Properties.Resources.FS_Non_IS_Wiring_Layout));
-                    imgmf.Add(r01fs_is);
-                    imgmf.Add(r01fs);
 
                     // dOut and sOut1–sOut15 are the input-side graphics; which one a channel gets
                     // depends on its function string and, for switches, its Priority string.
@@ -387,20 +373,6 @@ namespace CalbeVik
                     Metafile sOut13 = new Metafile(new MemoryStream(global::CalbeVik.Properties.Resources.DIN_CH10_Idle_Tank_2_NO));
                     Metafile sOut14 = new Metafile(new MemoryStream(global::CalbeVik.Properties.Resources.DIN_CH10_Idle_Tank_2_NC));
                     Metafile sOut15 = new Metafile(new MemoryStream(global::CalbeVik.Properties.Resources.DIN_CH8_Common_AS));
-                    imgmf.Add(dOut);
-                    imgmf.Add(sOut1);
-                    imgmf.Add(sOut3);
-                    imgmf.Add(sOut5);
-                    imgmf.Add(sOut6);
-                    imgmf.Add(sOut7);
-                    imgmf.Add(sOut8);
-                    imgmf.Add(sOut9);
-                    imgmf.Add(sOut10);
-                    imgmf.Add(sOut11);
-                    imgmf.Add(sOut12);
-                    imgmf.Add(sOut15);
-                    imgmf.Add(sOut14);
-                    imgmf.Add(sOut13);
 
                     // img1–img12 are the fill-alarm model drawings chosen from fillalrm[0];
                     // img13–img105 are relay graphics, each function having a variant drawn for
@@ -550,9 +522,8 @@ namespace CalbeVik
                                     // The function string picks the sensor graphic and its
                                     // geometry; a function not listed below draws nothing for this
                                     // channel.
-                                    string input_f = inputFunc[i];
                                     //Select the drawing for the input function.
-                                    switch (input_f)
+                                    switch (inputFunc[i])
                                     {
                                         // Full-size slot: the graphic fills WSL1[i] unchanged. For
                                         // channel 1, WSL1[0] = (870, −27, 1830, 1236), so the tank
@@ -998,8 +969,7 @@ namespace CalbeVik
                                 if (tankSel[i] != "DISABLE")
                                 {
 
-                                    string input_f = inputFunc[i];
-                                    switch (input_f)
+                                    switch (inputFunc[i])
                                     {
                                         case "Leak Sensor Switch Contact":
                                             {
@@ -1307,8 +1277,7 @@ namespace CalbeVik
                                     // Function strings must match exactly; "Not Applicable",
                                     // "Common Alarm" and any unlisted string draw nothing for the
                                     // relay.
-                                    string strs = relayOuts[i];
-                                    switch (strs)
+                                    switch (relayOuts[i])
                                     {
                                         case "Not Applicable":
 
@@ -1417,8 +1386,7 @@ namespace CalbeVik
                                                 // High-High-Volume status" picks the two-tank
                                                 // drawing where the case has one. Unlisted model
                                                 // strings draw nothing.
-                                                string input_f = fillalrm[0];
-                                                switch (input_f)
+                                                switch (fillalrm[0])
                                                 {
                                                     case "FA-AV-1D3":
                                                     case "FA-AV-2D3":
@@ -1646,11 +1614,10 @@ namespace CalbeVik
                                                 // offsets, tests the relay-1 and relay-2 requirement
                                                 // once up front, and keeps the relay-3 result in
                                                 // tankBStatus.
-                                                string input_f = fillalrm[0];
                                                 if (relayOuts[0] == "Fill Alarm Common" && relayOuts[1] == "Tank A High-High-Volume status")
                                                 {
                                                     bool tankBStatus = relayOuts[2] == "Tank B High-High-Volume status";
-                                                    switch (input_f)
+                                                    switch (fillalrm[0])
                                                     {
                                                         case "FA-AV-1D3":
                                                         case "FA-AV-2D3":
@@ -1902,10 +1869,10 @@ namespace CalbeVik
                                             }
                                             else
                                             {
-                                                // X is reassigned to itself; only Y moves, 20 up,
+                                                // Only Y moves, 20 up,
                                                 // for the relay 5–6 image.
-                                                s114r1.X = s114r1.X; s114r1.Y = s114r1.Y - 20;
-                                                s114f1.X = s114f1.X; s114f1.Y = s114f1.Y - 20;
+                                                s114r1.Y = s114r1.Y - 20;
+                                                s114f1.Y = s114f1.Y - 20;
                                                 graphic.DrawImage(img47, s114r1);
                                                 graphic.DrawImage(img47, s114f1);
                                             }
@@ -2086,8 +2053,8 @@ namespace CalbeVik
                                             }
                                             else if (i >= 4)
                                             {
-                                                s21r1.X = s21r1.X + 0; s21r1.Y = s21r1.Y + 35;
-                                                s21f1.X = s21f1.X + 0; s21f1.Y = s21f1.Y + 35;
+                                                s21r1.Y = s21r1.Y + 35;
+                                                s21f1.Y = s21f1.Y + 35;
                                                 graphic.DrawImage(img71, s21r1);
                                                 graphic.DrawImage(img71, s21f1);
                                             }
@@ -2501,13 +2468,9 @@ namespace CalbeVik
                 // that OnDraw displays.
                 if (whichWireSchem == 0)
                 {
-                    string folderPath1 = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+                    string path11 = folderPath + "\\WelneRio\\wischem0a.bmp";
 
-                    string path11 = null;
-                    path11 = folderPath1 + "\\WelneRio\\wischem0a.bmp";
-
-                    string path2 = null;
-                    path2 = folderPath1 + "\\WelneRio\\wischem0b.bmp";
+                    string path2 = folderPath + "\\WelneRio\\wischem0b.bmp";
 
                     // Loads the a-file just written by pageBitmap.Save, so the save must come first.
                     Bitmap bmpFF = new Bitmap(path11);
@@ -2526,8 +2489,7 @@ namespace CalbeVik
                         // Scaled to 5/6 with integer division and placed at x 250: a 2550 × 3300
                         // source becomes 2125 × 2750, spanning x 250–2375 and ending at y 2750,
                         // while the legend box below starts at y 2700.
-                        var rectangleR = new Rectangle(250, 0, (bmpFF.Width * 5) / 6, (bmpFF.Height * 5) / 6);
-                        pageGraphics.DrawImage(bmpFF, rectangleR);
+                        pageGraphics.DrawImage(bmpFF, new Rectangle(250, 0, (bmpFF.Width * 5) / 6, (bmpFF.Height * 5) / 6));
                         float fontSizeFF = 20.25F;
                         // Every legend element is placed relative to this anchor, so moving it
                         // moves the whole key.
@@ -2637,8 +2599,7 @@ namespace CalbeVik
             {
                 // The whole page is squeezed into a fixed 825 × 1034 area at the window origin,
                 // whatever the bitmap's own size.
-                Rectangle imageSize2 = new Rectangle(0, 0, 825, 1034);
-                graphics.DrawImage(imgBMPBack, imageSize2);
+                graphics.DrawImage(imgBMPBack, new Rectangle(0, 0, 825, 1034));
             }
 
         }
