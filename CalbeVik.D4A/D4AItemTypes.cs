@@ -571,25 +571,25 @@ namespace CalbeVik
                 else
                     negative = false;
                 // Parse the string
-                string[] parsez = temp.Split(new char[] { '.' }, 2);
+                string[] parts = temp.Split(new char[] { '.' }, 2);
                 ValueThunk thunk = new ValueThunk();
                 thunk.Forced = false;
-                if (parsez[0] == string.Empty)
+                if (parts[0] == string.Empty)
                     thunk.LeftOfDec = 0;
                 else
-                    thunk.LeftOfDec = int.Parse(parsez[0]);
+                    thunk.LeftOfDec = int.Parse(parts[0]);
 
-                if (parsez.Length == 1 || parsez[1] == string.Empty)
+                if (parts.Length == 1 || parts[1] == string.Empty)
                 {
                     thunk.RightOfDec = 0;
                     thunk.DecPos = 0;
                 }
                 else
                 {
-                    thunk.RightOfDec = int.Parse(parsez[1]);
+                    thunk.RightOfDec = int.Parse(parts[1]);
                     // DecPos counts the typed fraction digits, so "1.05" stores RightOfDec=5 with
                     // DecPos=2. Without this count, the leading zero would be lost.
-                    thunk.DecPos = (sbyte)parsez[1].Length;
+                    thunk.DecPos = (sbyte)parts[1].Length;
                 }
 
                 if (negative) 
@@ -808,25 +808,25 @@ namespace CalbeVik
                 negative = false;
 
             // Parse the string
-            string[] parsez = val.Split(new char[] { '.' }, 2);
+            string[] parts = val.Split(new char[] { '.' }, 2);
             ValueThunk thunk = new ValueThunk();
             thunk.Forced = false;
-            if (parsez[0] == string.Empty)
+            if (parts[0] == string.Empty)
                 thunk.LeftOfDec = 0;
             else
-                thunk.LeftOfDec = long.Parse(parsez[0]);
+                thunk.LeftOfDec = long.Parse(parts[0]);
 
 
 
-            if (parsez.Length == 1 || parsez[1] == string.Empty)
+            if (parts.Length == 1 || parts[1] == string.Empty)
             {
                 thunk.RightOfDec = 0;
                 thunk.DecPos = 0;
             }
             else
             {
-                thunk.RightOfDec = int.Parse(parsez[1]);
-                thunk.DecPos = (sbyte)parsez[1].Length;
+                thunk.RightOfDec = int.Parse(parts[1]);
+                thunk.DecPos = (sbyte)parts[1].Length;
             }
 
             if (negative) thunk.Negative = true;
@@ -993,25 +993,25 @@ namespace CalbeVik
                 negative = false;
 
             // Parse the string
-            string[] parsez = val.Split(new char[] { '.' }, 2);
+            string[] parts = val.Split(new char[] { '.' }, 2);
             ValueThunk thunk = new ValueThunk();
             thunk.Forced = false;
-            if (parsez[0] == string.Empty)
+            if (parts[0] == string.Empty)
                 thunk.LeftOfDec = 0;
             else
-                thunk.LeftOfDec = int.Parse(parsez[0]);
+                thunk.LeftOfDec = int.Parse(parts[0]);
 
 
 
-            if (parsez.Length == 1 || parsez[1] == string.Empty)
+            if (parts.Length == 1 || parts[1] == string.Empty)
             {
                 thunk.RightOfDec = 0;
                 thunk.DecPos = 0;
             }
             else
             {
-                thunk.RightOfDec = int.Parse(parsez[1]);
-                thunk.DecPos = (sbyte)parsez[1].Length;
+                thunk.RightOfDec = int.Parse(parts[1]);
+                thunk.DecPos = (sbyte)parts[1].Length;
             }
 
             if (negative) thunk.Negative = true;
