@@ -159,13 +159,13 @@ namespace CalbeVik
     		
             foreach (D4AItem item in env.GetAllItems()) {
                 if (item.Persistent) {
-    				string fTemp = string.Format("{0}, ", item.Name);
+    				string line = string.Format("{0}, ", item.Name);
     				
     				string[] fBlue = item.GetStringValues();
-    				fTemp += string.Join(", ", fBlue);
+    				line += string.Join(", ", fBlue);
     				//Dont write ',' after the last item.
     								
-    				lines.Add(fTemp);
+    				lines.Add(line);
                 }
             }
 
