@@ -46,10 +46,10 @@ namespace CalbeVik {
             this.GroupName = name;
         }
 
-        public void AppendEnum(string key, string val) {
+        public void AppendEnum(string name, string desc) {
             // The value is the list position at the time of appending, so the order of appends
             // fixes the numeric values, starting at 0.
-            this.Enums.Add(new D4AEnum(this, key, val, this.Enums.Count));
+            this.Enums.Add(new D4AEnum(this, name, desc, this.Enums.Count));
         }
 
         /// <summary>
