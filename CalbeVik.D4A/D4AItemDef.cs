@@ -28,9 +28,9 @@ namespace CalbeVik
         {
             List<D4AItemDef> defList = new List<D4AItemDef>();
             //Build up a collection iD4A definitions we can use
-            foreach (String definition in GetAvailableD4AVersions())
+            foreach (String version in GetAvailableD4AVersions())
             {
-                defList.Add(new D4AItemDef(Int16.Parse(definition)));
+                defList.Add(new D4AItemDef(Int16.Parse(version)));
             }
 
             // Dependencies are linked only after every definition is fully built, because each
@@ -48,7 +48,7 @@ namespace CalbeVik
         /// second is the setting it depends on. Lists are matched on the first entry only, so an
         /// item whose name appears first in several lists keeps the last one added.
         /// </summary>
-        public static void DependencyGenerator(D4AItemDef list)
+        public static void DependencyGenerator(D4AItemDef def)
         {
             List<List<String>> items = new List<List<String>>();
           
@@ -161,9 +161,9 @@ namespace CalbeVik
             
             // Names with no matching list keep whatever dependency they already had; names in a
             // list but not defined in this version are simply never matched.
-            foreach (String temp in list.GetItemNames())
+            foreach (String name in def.GetItemNames())
             {
-                D4AItem item = list.GetItem(temp);
+                D4AItem item = def.GetItem(name);
                 // The whole list is scanned without stopping early, so a later duplicate key
                 // overrides an earlier one.
                 for (b = 0; b < items.Count; b++)
@@ -377,16 +377,16 @@ namespace CalbeVik
 			while (iterator.MoveNext())
 			{
 				String identifier = iterator.Current.GetAttribute("id", "");
-				String Name;
+				String description;
 				try
 				{
-					Name = iterator.Current.SelectSingleNode("./text()").Value.Trim(m_common.whiteSpace);
+					description = iterator.Current.SelectSingleNode("./text()").Value.Trim(m_common.whiteSpace);
 				}
 				catch
 				{
-					Name = "";
+					description = "";
 				}
-				Group.AppendEnum(identifier, Name);
+				Group.AppendEnum(identifier, description);
 			}
 			AddEnumGroup(Group);
 		}
@@ -419,7 +419,7 @@ namespace CalbeVik
 			Common.eDecPtType type = Common.eDecPtType.eLiteral;
 			String rule = null;
 			List<String> enumList = new List<String>();
-			String Value = "0";
+			String sDecPt = "0";
 			Boolean safeStart = false;
 			String vType = "";
 			Boolean switched = false;
@@ -451,8 +451,8 @@ namespace CalbeVik
 								enumList.Add(ItemNav.SelectSingleNode("./text()").Value.Trim(m_common.whiteSpace));
 								break;
 							case "Address":
-								String item = (ItemNav.SelectSingleNode("./text()").Value.Trim(m_common.whiteSpace));
-								MBAddr = Convert.ToInt32(item);
+								String sAddress = ItemNav.SelectSingleNode("./text()").Value.Trim(m_common.whiteSpace);
+								MBAddr = Convert.ToInt32(sAddress);
 								// Any attribute on Address is taken as a switched address, so an
 								// Address with another attribute but no "switch" makes int.Parse
 								// throw.
@@ -476,7 +476,7 @@ namespace CalbeVik
 								sDefault = ItemNav.SelectSingleNode("./text()").Value.Trim(m_common.whiteSpace);
 								break;
 							case "DecimalPoint":
-								Value = ItemNav.SelectSingleNode("./text()").Value.Trim(m_common.whiteSpace);
+								sDecPt = ItemNav.SelectSingleNode("./text()").Value.Trim(m_common.whiteSpace);
 								// A "parameter" decimal point holds an item name rather than a
 								// number, and is passed through as a string to the constructors
 								// below.
@@ -521,31 +521,31 @@ namespace CalbeVik
 				case "SINT16":
 					if (type == Common.eDecPtType.eLiteral)
 					{
-						item1 = new D4AItemSINT16(Int16.Parse(sDefault), Count, (Int16)(-32768), (Int16)32767, SByte.Parse(Value));
+						item1 = new D4AItemSINT16(Int16.Parse(sDefault), Count, (Int16)(-32768), (Int16)32767, SByte.Parse(sDecPt));
 					}
 					else
 					{
-						item1 = new D4AItemSINT16(Int16.Parse(sDefault), Count, (Int16)(-32768), (Int16)32767, Value);
+						item1 = new D4AItemSINT16(Int16.Parse(sDefault), Count, (Int16)(-32768), (Int16)32767, sDecPt);
 					}
 					break;
 				case "UINT32":
 					if (type == Common.eDecPtType.eLiteral)
 					{
-						item1 = new D4AItemUINT32(UInt32.Parse(sDefault), Count, 0, UInt32.MaxValue, SByte.Parse(Value));
+						item1 = new D4AItemUINT32(UInt32.Parse(sDefault), Count, 0, UInt32.MaxValue, SByte.Parse(sDecPt));
 					}
 					else
 					{
-						item1 = new D4AItemUINT32(UInt32.Parse(sDefault), Count, 0, UInt32.MaxValue, Value);
+						item1 = new D4AItemUINT32(UInt32.Parse(sDefault), Count, 0, UInt32.MaxValue, sDecPt);
 					}
 					break;
 				case "SINT32":
 					if (type == Common.eDecPtType.eLiteral)
 					{
-						item1 = new D4AItemSINT32(Int32.Parse(sDefault), Count, Int32.MinValue, Int32.MaxValue, SByte.Parse(Value));
+						item1 = new D4AItemSINT32(Int32.Parse(sDefault), Count, Int32.MinValue, Int32.MaxValue, SByte.Parse(sDecPt));
 					}
 					else
 					{
-						item1 = new D4AItemSINT32(Int32.Parse(sDefault), Count, Int32.MinValue, Int32.MaxValue, Value);
+						item1 = new D4AItemSINT32(Int32.Parse(sDefault), Count, Int32.MinValue, Int32.MaxValue, sDecPt);
 					}
 					break;
 				default:
