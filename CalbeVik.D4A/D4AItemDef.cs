@@ -521,11 +521,11 @@ namespace CalbeVik
 				case "SINT16":
 					if (type == Common.eDecPtType.eLiteral)
 					{
-						item1 = new D4AItemSINT16(Int16.Parse(sDefault), Count, (Int16)(-32768), (Int16)32767, SByte.Parse(sDecPt));
+						item1 = new D4AItemSINT16(Int16.Parse(sDefault), Count, Int16.MinValue, Int16.MaxValue, SByte.Parse(sDecPt));
 					}
 					else
 					{
-						item1 = new D4AItemSINT16(Int16.Parse(sDefault), Count, (Int16)(-32768), (Int16)32767, sDecPt);
+						item1 = new D4AItemSINT16(Int16.Parse(sDefault), Count, Int16.MinValue, Int16.MaxValue, sDecPt);
 					}
 					break;
 				case "UINT32":

@@ -430,7 +430,7 @@ namespace CalbeVik
                 int sign = ValueThunks[idx].Negative ? -1 : 1;
                 double val = (double)(sign * ValueThunks[idx].LeftOfDec) * Math.Pow(10, dPos);
                 double decpt = (double)(sign * ValueThunks[idx].RightOfDec) * Math.Pow(10, dPos - ValueThunks[idx].DecPos);
-                val = val + (double)decpt;
+                val = val + decpt;
                 // Forced is set before SetRawValue runs. SetRawValue then replaces the thunk with
                 // a fresh one, which is already Forced, so later reads never convert the same
                 // input twice.
@@ -696,7 +696,7 @@ namespace CalbeVik
             DecPtLiteral = 0;
         }
 
-        public override short FromInt16(short val) { return (short)val; }
+        public override short FromInt16(short val) { return val; }
         public override short FromUInt16(ushort val) { return (short)val; }
         /// <summary>
         /// The bits are reinterpreted rather than range-checked, so -1 is written as the word
@@ -760,7 +760,7 @@ namespace CalbeVik
                 int sign = ValueThunks[idx].Negative ? -1 : 1;
                 double val = (double)(sign * ValueThunks[idx].LeftOfDec) * Math.Pow(10, dPos);
                 double decpt = (double)(sign * ValueThunks[idx].RightOfDec) * Math.Pow(10, dPos - ValueThunks[idx].DecPos);
-                val = val + (double)decpt;
+                val = val + decpt;
                 ValueThunks[idx].Forced = true;
                 SetRawValue(idx, Convert.ToUInt32(val));
             }
@@ -897,7 +897,7 @@ namespace CalbeVik
         public override uint FromInt16(short val) { return Convert.ToUInt32(val); }
         public override uint FromUInt16(ushort val) { return Convert.ToUInt32(val); }
         public override uint FromInt32(int val) { return Convert.ToUInt32(val); }
-        public override uint FromUInt32(uint val) { return (uint)val; }
+        public override uint FromUInt32(uint val) { return val; }
 
     }
 
@@ -949,7 +949,7 @@ namespace CalbeVik
                 int sign = ValueThunks[idx].Negative ? -1 : 1;
                 double val = (double)(sign * ValueThunks[idx].LeftOfDec) * Math.Pow(10, dPos);
                 double decpt = (double)(sign * ValueThunks[idx].RightOfDec) * Math.Pow(10, dPos - ValueThunks[idx].DecPos);
-                val = val + (double)decpt;
+                val = val + decpt;
                 ValueThunks[idx].Forced = true;
                 SetRawValue(idx, Convert.ToInt32(val));
             }
@@ -1076,7 +1076,7 @@ namespace CalbeVik
 
         public override int FromInt16(short val) { return Convert.ToInt32(val); }
         public override int FromUInt16(ushort val) { return Convert.ToInt32(val); }
-        public override int FromInt32(int val) { return (int)val; }
+        public override int FromInt32(int val) { return val; }
         public override int FromUInt32(uint val) { return Convert.ToInt32(val); }
     }
 

@@ -72,7 +72,7 @@ namespace CalbeVik
             byte[] yRet = new byte[2];
 
             byte yLow = (byte)(yByte & 0x0F);
-            byte yHigh = (byte)((byte)(yByte >> 4) & 0x0F);
+            byte yHigh = (byte)((yByte >> 4) & 0x0F);
 
             yRet[0] = ToHex(yHigh);
             yRet[1] = ToHex(yLow);
