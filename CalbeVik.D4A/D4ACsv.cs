@@ -161,8 +161,7 @@ namespace CalbeVik
                 if (item.Persistent) {
     				string line = string.Format("{0}, ", item.Name);
     				
-    				string[] fBlue = item.GetStringValues();
-    				line += string.Join(", ", fBlue);
+    				line += string.Join(", ", item.GetStringValues());
     				//Dont write ',' after the last item.
     								
     				lines.Add(line);

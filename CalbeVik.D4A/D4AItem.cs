@@ -133,7 +133,7 @@ namespace CalbeVik {
         public virtual string GetDocNumString() {
             string[] docNums = new string[this.DocNum.Count];
             for (int i = 0; i < docNums.Length; i++) {
-                docNums[i] = this.DocNum[i].ToString();
+                docNums[i] = this.DocNum[i];
             }
             return String.Join(", ", docNums);
         }

@@ -400,15 +400,13 @@ namespace CalbeVik
 			String sName = "";
 			Boolean Persistent = true;
 			String statusItemName = "";
-			String status = ItemNav.GetAttribute("id", "");
-			sName = status;
+			sName = ItemNav.GetAttribute("id", "");
 			String persistent = ItemNav.GetAttribute("persistent", "");
 			if (persistent.ToLower() == "false")
 			{
 				Persistent = false;
 			}
-			status = ItemNav.GetAttribute("status", "");
-			statusItemName = status;
+			statusItemName = ItemNav.GetAttribute("status", "");
 			String sDescription = "";
 			int MBAddr = -1;
 			int nSecurity = 0;
@@ -717,8 +715,7 @@ namespace CalbeVik
 								switch (ValueName)
 								{
 									case "D4APassword":
-										String Password = InfoNav.SelectSingleNode("./text()").Value.Trim(m_common.whiteSpace);
-										D4APassword = Password;
+										D4APassword = InfoNav.SelectSingleNode("./text()").Value.Trim(m_common.whiteSpace);
 										break;
 								}
 								break;
@@ -965,8 +962,7 @@ namespace CalbeVik
         /// </summary>
         private Dictionary<String, List<String>> MakeItemCatalog()
         {
-            Dictionary<String, List<String>> mCatalog = null;
-            mCatalog = new Dictionary<string, List<string>>();
+            Dictionary<String, List<String>> mCatalog = new Dictionary<string, List<string>>();
 
             foreach (String name in GetItemNames())
             {
@@ -989,8 +985,7 @@ namespace CalbeVik
 
         private Dictionary<String, List<String>> MakehisItemCatalog()
         {
-            Dictionary<String, List<String>> mhisCatalog = null;
-            mhisCatalog = new Dictionary<string, List<string>>();
+            Dictionary<String, List<String>> mhisCatalog = new Dictionary<string, List<string>>();
 
             foreach (String name in GetItemNames())
             {

@@ -53,8 +53,7 @@ namespace CalbeVik
             {
                 if (EnumGroupName[enumId] == null)
                 {
-                    T temp = GetRawValue(idx);
-                    return temp.ToString();
+                    return GetRawValue(idx).ToString();
                 }
                 else
                 {
@@ -503,8 +502,7 @@ namespace CalbeVik
                         if (item.Name == mult_dep_list[i])
                         {
                             int val = System.Convert.ToInt32(newval);
-                            short updated_val = System.Convert.ToInt16(val / 10);//division based on current multiplier.
-                            updated_value = updated_val.ToString();
+                            updated_value = System.Convert.ToInt16(val / 10).ToString();//division based on current multiplier.
                         }
                     }
                 }
@@ -535,8 +533,7 @@ namespace CalbeVik
                         if (item.Name == mult_dep_list[i])
                         {
                             short val = System.Convert.ToInt16(prevalue);
-                            int updated_AH = val * 10;
-                            updated_value = updated_AH.ToString();
+                            updated_value = (val * 10).ToString();
                         }
                     }
                 }
@@ -675,9 +672,7 @@ namespace CalbeVik
             if (negative) retval = '-' + retval;
 
             //Convert the GetStringValue value for presentation to its "multiplied value".
-            string post_convert_retval = multPreDisplayHandling(this, retval);
-
-            return post_convert_retval;
+            return multPreDisplayHandling(this, retval);
         }
 
         public D4AItemSINT16(short init, int count, short min, short max, sbyte DecPt)

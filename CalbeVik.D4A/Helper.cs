@@ -29,11 +29,7 @@ namespace CalbeVik
         //	******************************************************************/
         public static ushort CvtByte2ToUInt16(byte[] yNum)
         {
-            int dNum;
-
-            dNum = (yNum[0] * 0x100) + yNum[1];
-
-            return (ushort)dNum;
+            return (ushort)((yNum[0] * 0x100) + yNum[1]);
         }
         //	/******************************************************************
         //	**
@@ -56,9 +52,7 @@ namespace CalbeVik
             int dNegTemp = ~dTemp;
             dNegTemp += 1;
 
-            byte yRet = (byte)dNegTemp;
-
-            return yRet;
+            return (byte)dNegTemp;
         }
 
         //	/******************************************************************
@@ -104,8 +98,7 @@ namespace CalbeVik
         //	******************************************************************/
         public static byte AsciiHexToByte(string AscHex)
         {
-            byte val = byte.Parse(AscHex, System.Globalization.NumberStyles.AllowHexSpecifier);
-            return val;
+            return byte.Parse(AscHex, System.Globalization.NumberStyles.AllowHexSpecifier);
         }
 
         //	/******************************************************************

@@ -43,7 +43,6 @@ namespace CalbeVik
         public void GetServoData(D4AItemSource file)
         {
             Values.Clear();
-            D4AItem ltmp;
 
             // The row count is fixed at 10 trims and does not depend on the items' lengths.
             for (int trim = 0; trim < 10; trim++)
@@ -53,8 +52,7 @@ namespace CalbeVik
                 row.Add(trim.ToString());
                 foreach (String p in this.ServoParameters)
                 {
-                    ltmp = file.GetItem(p);
-                    row.Add(ltmp.GetValueDisplayString(trim));
+                    row.Add(file.GetItem(p).GetValueDisplayString(trim));
                 }
 
                 // Add this row to the display list
