@@ -199,11 +199,10 @@ namespace CalbeVik
             String stringver = ver.ToString();
             stringver = stringver.Insert(stringver.Length - 2, ".");
 
-            // Versions below 106 get a fixed message; the formatted version string is not used in
-            // it.
+            // Versions below 106 get a fixed message.
             if (ver < 106)
             {
-                throw new Exception(String.Format("D4A Edit does not support D4A version 1.05 or lower",stringver));      
+                throw new Exception("D4A Edit does not support D4A version 1.05 or lower");      
             }
             else
 			{

@@ -190,7 +190,7 @@ namespace CalbeVik
         /// </summary>
         public static Common.eD4AHistorySel SwitchSettingToHistorySel(int Setting)
         {
-            if (Setting == 2)
+            if (Setting == (int)Common.eSwitchSetting.eSetToFixed)
             {
                 return Common.eD4AHistorySel.eFixed;
             }
