@@ -119,7 +119,6 @@ namespace CalbeVik
             HistoryGridView.Rows.Clear();
 
 
-
             IEnumerable<string> item_name = D4ACatalogs.GeneratehisItemList(HistoryTreeView.SelectedNode.Name, "", File.ItemDef);
             IEnumerable<D4AItem> items;
 
